@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class SmolderingWeapons : MonoBehaviour
+{
+    public int ticks;
+    public float count;
+    public int target;
+    public int damage;
+
+    public SmolderingWeapons()
+    {
+        this.ticks = 6;
+        this.count = 2f;
+    }
+
+    public virtual void Start()
+    {
+        this.transform.parent = BattleScript.PositionObject[target].transform;
+        this.transform.localPosition = Vector3.zero;
+    }
+
+    public virtual void FixedUpdate()
+    {
+        if ((ticks > 0))
+        {
+            count -= Time.deltaTime;
+            if ((count <= 0))
+            {
+                ticks--;
+                BattleScript.DamageUnit(target, damage);
+            }
+        }
+        else
+        {
+            UnityEngine.Object.Destroy(this.gameObject);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

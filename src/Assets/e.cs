@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class e : MonoBehaviour {
+	public float scrollSpeed = 0.5f;
+	[System.NonSerialized]
+	public static float speed;
+	
+	public override void FixedUpdate () {
+		speed = Time.fixedDeltaTime * scrollSpeed;
+		
+		renderer.material.SetTextureOffset ("_MainTex", new Vector2(speed, speed));
+	}
+	public override void Main() {
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class Conquest : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class DOT : MonoBehaviour {
+	    public int damage;
+	public float rate;
+	public int ticks;
+	public int target;
+	public bool sticky = false;
+	
+	
+	 void FixedUpdate ()
+    {
+
+		if(rate <= 0) {
+			
+			if(BattleScript.PositionObject[target])
+			BattleScript.DamageUnit(target,damage);
+			ticks--;
+			if(ticks <= 0)
+			Destroy(gameObject);
+		} else { rate -= Time.fixedDeltaTime; }
+		
+		if(sticky) {
+			if(BattleScript.PositionObject[target])
+			transform.position = BattleScript.PositionObject[target].transform.position;
+			else
+			Destroy(gameObject);
+		}
+    }
+}
