@@ -4,4 +4,6 @@ using UnityEngine;
 public class LocationTroops {
 	public int[] garrison = new int[101];
 	public int[] inbound = new int[101];
+	public bool IsTarget;
+	public int Status;
 }

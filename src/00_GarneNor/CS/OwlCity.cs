@@ -321,8 +321,8 @@ public partial class WorldMapClick : MonoBehaviour
 	public static int targettile;
 
 	#region Additional_Screens
-	public static object selectScreen;
-	public static object targetScreen;
+	public static Vector3 selectScreen;
+	public static Vector3 targetScreen;
 	#endregion
 
 	#region Units

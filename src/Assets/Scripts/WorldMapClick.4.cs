@@ -601,17 +601,17 @@ Instantiate ( WorldStats.SpellEffect [ 25 ] ,  TilePosition [ tile ] ,  Quaterni
 
 	
 		
-		Hero[a].IsTarget = false;
+		TroopTile[a].IsTarget = false;
 	 	CheckGarrison ( a );
-		if ( inRange [ a ]  &&  OwlGarrison [ a ]  &&  Visible [ a ] == true && Arcane_Shield[a] != true && Hero[a].Status != -3 && isXmas != true ){
+		if ( inRange [ a ]  &&  OwlGarrison [ a ]  &&  Visible [ a ] == true && Arcane_Shield[a] != true && TroopTile[a].Status != -3 && WorldStats.Christmas != true ){
 		
-		Hero[a].IsTarget = true;
+		TroopTile[a].IsTarget = true;
 		spellTargets.Add ( a ) ;
 		} else {
 		
-		if (inRange [ a ]  &&  OwlGarrison [ a ]  &&  Visible [ a ] == true && Arcane_Shield[a] != true && Hero[a].Status != -3 && isXmas == true && !((Xmas_Target_List[a] >= 1 && Xmas_Target_List[a] <= 3) || Xmas_Target_List[a]  == 9)){
+		if (inRange [ a ]  &&  OwlGarrison [ a ]  &&  Visible [ a ] == true && Arcane_Shield[a] != true && TroopTile[a].Status != -3 && WorldStats.Christmas == true && !((Xmas_Target_List[a] >= 1 && Xmas_Target_List[a] <= 3) || Xmas_Target_List[a]  == 9)){
 		
-		Hero[a].IsTarget = true;
+		TroopTile[a].IsTarget = true;
 		spellTargets.Add ( a ) ;
 		} else {
 

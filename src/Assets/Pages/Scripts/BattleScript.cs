@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 public partial class BattleScript : MonoBehaviour 
 {
- public override void DoDamage()
+ public virtual void DoDamage()
  {
   Debug.Log("Combat Round "+CombatRound.ToString()+".");
   CombatRound++;
@@ -396,6 +396,6 @@ public partial class BattleScript : MonoBehaviour
 
  }
 
- public override void ReinforceFormation(int slot)
+ public virtual void ReinforceFormation(int slot)
  {}
 }

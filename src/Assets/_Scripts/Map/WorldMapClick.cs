@@ -7,6 +7,7 @@ public partial class WorldMapClick : MonoBehaviour
     public static Array SpellsUsed = new Array();
     public static bool[] inRange  = new bool[101];
     public static Array spellTargets = new Array();
+    public static int[] Xmas_Target_List = new int[101];
     public static Array tempArray  = new Array();
     public static Array goalPool  = new Array();
     public static Array surrounded   = new Array();

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MoveCameraObject : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool hasPlayed;
+}
