@@ -34,6 +34,11 @@ namespace UnityEngine
 			get { foreach (GameObject go in objects.ToArray()) if (!go.destroyed) yield return go; }
 		}
 
+		public static IEnumerable<MonoBehaviour> Scripts(GameObject go)
+		{
+			foreach (Component c in go.components) if (c is MonoBehaviour mb && !mb.destroyed) yield return mb;
+		}
+
 		// An object of the scene with the game's scripts on it; they wake before the next frame.
 		public static GameObject Spawn(string name, params Type[] scripts)
 		{
