@@ -4,11 +4,12 @@ using System;
 using System.Reflection;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Register()
 	{
 		PlayerLoop.scenes["Main Menu"] = MainMenu;
+		PlayerLoop.scenes["Cinematic_Intro"] = () => Cinematic("The Town");
 	}
 
 	// An object of the scene.
