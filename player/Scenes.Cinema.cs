@@ -1,4 +1,4 @@
-// The cinematic scenes: the cinema scripts, a cast of one, and placeholder acts: a line of text, then
+// The cinematic scenes and Burned. A cinematic holds the cinema scripts, a cast of one, and placeholder acts: a line of text, then
 // the final act that loads the scene that follows in the game's flow.
 using System;
 using UnityEngine;
@@ -21,5 +21,9 @@ public static partial class Scenes
 		cinema.PubEndScene = 2;
 		cinema.PubCast = new GameObject[50];
 		cinema.PubCast[0] = actor;
+	}
+
+	static void Burned()
+	{
 	}
 }

@@ -10,6 +10,12 @@ public static partial class Scenes
 	{
 		PlayerLoop.scenes["Main Menu"] = MainMenu;
 		PlayerLoop.scenes["Cinematic_Intro"] = () => Cinematic("The Town");
+		PlayerLoop.scenes["The Town"] = Town;
+		PlayerLoop.scenes["LoadGame"] = LoadGame;
+		PlayerLoop.scenes["World_Map"] = WorldMap;
+		PlayerLoop.scenes["NewTurn"] = NewTurn;
+		PlayerLoop.scenes["Battlefield"] = Battlefield;
+		PlayerLoop.scenes["Burned"] = Burned;
 	}
 
 	// An object of the scene.
