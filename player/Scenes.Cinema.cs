@@ -25,5 +25,7 @@ public static partial class Scenes
 
 	static void Burned()
 	{
+		Obj("Game Over", typeof(GameOverScript));
+		Obj("Scroll", typeof(ScrollDownScript));
 	}
 }

@@ -10,6 +10,8 @@ public static partial class Scenes
 	{
 		PlayerLoop.scenes["Main Menu"] = MainMenu;
 		PlayerLoop.scenes["Cinematic_Intro"] = () => Cinematic("The Town");
+		foreach (string hero in new[] { "Cinematic_Magnus", "Cinematic_Magnus_2", "Cinematic_Ulfvaldr", "Cinematic_Ulfvaldr_2", "Cinematic_Archimedes", "Cinematic_Archimedes_2" })
+			PlayerLoop.scenes[hero] = () => Cinematic("The Town");
 		PlayerLoop.scenes["The Town"] = Town;
 		PlayerLoop.scenes["LoadGame"] = LoadGame;
 		PlayerLoop.scenes["World_Map"] = WorldMap;
