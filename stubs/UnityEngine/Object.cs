@@ -35,7 +35,14 @@ namespace UnityEngine
 		{
 			return (T)Instantiate((Object)original, position, rotation);
 		}
-		internal Object Copy() { return (Object)MemberwiseClone(); }
+		// As Unity's copy of serialized fields: the clone gets arrays of its own.
+		internal Object Copy()
+		{
+			Object copy = (Object)MemberwiseClone();
+			foreach (System.Reflection.FieldInfo f in GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+				if (f.GetValue(copy) is System.Array items) f.SetValue(copy, items.Clone());
+			return copy;
+		}
 	}
 
 	public class GameObject : Object
