@@ -1652,7 +1652,7 @@ public class FormationScript : MonoBehaviour
 
         }
 
-        if (Input.GetMouseButtonUp(1) && posfriendly == player_farm && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(typeof(BattleScript), "selectedFormation"), 0))
+        if (Input.GetMouseButtonUp(1) && posfriendly == player_farm && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(typeof(BattleScript), "SelectedFormation"), 0))
         {
 
             BattleScript.SuperSwap(BattleScript.SelectedFormation, posclass);
