@@ -123,3 +123,75 @@ public class DeployTests
 		Assert.Matches("log: 7 damage (is reduced by [0-9]+ and )?hits Slot 7", shown);
 	}
 }
+
+public class FightTests
+{
+	static dynamic Unit(Game game, int slot)
+	{
+		dynamic unit = game.Get("BattleScript.PositionObject")[slot];
+		return unit?.GetComponent(game.Type("UnitScript"));
+	}
+
+	[Fact]
+	public void SlotsAreSelectedAndSwappedByObjectNumpadAndKeysAndStancesChange()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout");
+		game.Run("left Position 1");
+		Assert.Equal(1, game.Get("BattleScript.SelectedFormation"));
+		game.Run("press w");
+		Assert.Equal("Slinger(Clone)", Unit(game, 4).gameObject.name);
+		Assert.Null(Unit(game, 1));
+		Assert.Equal(4, game.Get("BattleScript.SelectedFormation"));
+		game.Run("press [8]", "press c");
+		Assert.Equal("Peasant(Clone)", Unit(game, 3).gameObject.name);
+		game.Run("right Position 6");
+		Assert.Equal("Peasant(Clone)", Unit(game, 6).gameObject.name);
+		Assert.Equal(6, game.Get("BattleScript.SelectedFormation"));
+
+		Assert.Contains("Label \"67\" (AggroHealth)", game.Run("press [1]"));
+		Assert.Equal(2, Unit(game, 6).myStance);
+		Assert.Contains("Label \"67\" (DefendHealth)", game.Run("press [3]"));
+		Assert.Equal(3, Unit(game, 6).myStance);
+		game.Run("left Terrain");
+		Assert.Equal(0, game.Get("BattleScript.SelectedFormation"));
+	}
+
+	[Fact]
+	public void HeroAbilityRationsAndPauseDuringTheFight()
+	{
+		using Game game = new Game();
+		// Tomatoes and Pumpkins packed for the army (on the world map: the army's rations).
+		game.Get("WorldMapClick.RID")[0] = 2;
+		game.Get("WorldMapClick.RID")[1] = 10;
+		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "#44", "TrebuchetButton");
+		game.Run("click Valbjorn", "click Fight!", "click Change Hero stance to Passive.");
+		Assert.False(game.Get("BattleScript.HeroActive"));
+		shown = game.Run("click Ambuscade:");
+		Assert.Equal(4, game.Get("BattleScript.g_valAmbush"));
+		Assert.Contains("Button \"8\" [Ambuscade:", shown);
+
+		shown = game.Run("click 30 Damage & Stun for all enemies.");
+		Assert.Matches("log: (30|45) damage (is reduced by [0-9]+ and )?hits Slot 7", shown);
+		Assert.Equal(1, Unit(game, 7).myStatus[8]);
+		Assert.Equal(2, game.Get("BattleScript.Pumpkins"));
+		Assert.Contains("Button \"10\" [Cooldown not expired.]", shown);
+
+		// The owls' trebuchets hurt a turtle; Tomatoes heal a quarter of its health.
+		shown = Battle.Until(game, "log: 10 damage", 400);
+		int slot = int.Parse(System.Text.RegularExpressions.Regex.Match(shown, "log: 10 damage.* hits Slot ([1-6]) ").Groups[1].Value);
+		int hp = Unit(game, slot).HP, max = Unit(game, slot).MaxHP;
+		game.Run("click Restore 25% of all units HP.");
+		Assert.Equal(Math.Min(max, hp + max / 4), Unit(game, slot).HP);
+		Assert.Equal(2, game.Get("BattleScript.Tomatoes"));
+
+		shown = game.Run("press pause");
+		Assert.Contains("Box \"Game Paused\" (Tooltip)", shown);
+		float time = game.Get("BattleScript.CurrentTime");
+		game.Run("frames 50");
+		Assert.Equal(time, game.Get("BattleScript.CurrentTime"));
+		Assert.DoesNotContain("Game Paused", game.Run("press pause"));
+		Assert.True(game.Get("BattleScript.CurrentTime") > time);
+	}
+}
+
