@@ -195,3 +195,100 @@ public class FightTests
 	}
 }
 
+public class RoundTests
+{
+	static int[,] Units(Game game) { return game.Get("WorldMapClick.UnitList"); }
+	const int Class = 0, Hp = 1, Exp = 6, Level = 7;
+
+	[Fact]
+	public void BetweenRoundsStuckRestartsTheFightAndChargeGainsGround()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Mauler", ".: Mauler", ".: Scout", "Battle Pace");
+		string shown = game.Run("click Fight!", "frames 760");
+		Assert.False(game.Get("BattleScript.startFight"));
+		Assert.Contains("Box \".:OUR STUBBORN FOE REMAINS!:.", shown);
+		game.Run("click Stuck");
+		Assert.True(game.Get("BattleScript.startFight"));
+		Assert.Equal(2, game.Get("BattleScript.currentRound"));
+
+		shown = game.Run("frames 760");
+		Assert.Contains("Box \".:YOUR ARMY AWAITS ORDERS:.", shown);
+		Assert.Equal(-1, game.Get("BattleScript.BattlePosition"));
+		game.Run("click " + Battle.After(shown, "YOUR ARMY AWAITS ORDERS", "Button \"Charge!\""));
+		Assert.Equal(0, game.Get("BattleScript.BattlePosition"));
+		Assert.Equal(1, game.Get("BattleScript.PlayerScore"));
+		Assert.True(game.Get("BattleScript.turtleZeal"));
+		Assert.Equal(3, game.Get("BattleScript.currentRound"));
+	}
+
+	[Fact]
+	public void WithdrawLosesTheBattleAndTheWounded()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Mauler", ".: Mauler", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
+		string shown = game.Run("click Fight!", "frames 760");
+		int peasant = game.Get("BattleScript.Army1")[1], mauler = game.Get("BattleScript.Army1")[2];
+		Assert.Equal(0, Units(game)[peasant, Hp]);
+		Assert.Contains("Button \"Wounded\"", game.Run("press [7]"));
+		Assert.Contains("Box \"You have been defeated...\"", game.Run("click Withdraw"));
+		Assert.True(game.Get("BattleScript.lose"));
+		Assert.Equal(13, game.Get("BattleScript.aiMood"));
+		shown = game.Run("click Continue");
+		Assert.Contains("log: Owls victorious, destroying turtle wounded.", shown);
+		Assert.Equal(0, Units(game)[peasant, Class]);
+		Assert.Equal(17, Units(game)[mauler, Class]);
+		Assert.Contains("Button \"Lvl. 1 Peasant\"", shown);
+	}
+
+	[Fact]
+	public void WithTheRoundLimitTheBattleClosesAfterFiveRounds()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Scout", "Battle Pace");
+		Assert.True(game.Get("WorldStats.BattleTimer"));
+		game.Run("click Fight!");
+		for (int round = 1; round < 5; round++) game.Run("frames 760", "click Stuck");
+		string shown = game.Run("frames 760");
+		Assert.Equal(5, game.Get("BattleScript.currentRound"));
+		Assert.Contains("Box \".:THE BATTLE DRAWS TO A CLOSE...:.", shown);
+		Assert.Contains("Box \"The battle has ended in stalemate...\"", game.Run("click Draw..."));
+		shown = game.Run("click Continue");
+		Assert.Contains("log: Draw, restoring wounded.", shown);
+		Assert.Contains("scene Main Menu", shown);
+	}
+
+	[Fact]
+	public void VictoryWritesBackHealthRollsForTheFallenAndLevelsTheVeterans()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Mauler", ".: Mauler", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
+		game.Run("click Fight!", "frames 760", "click Charge!");
+		int[] army = game.Get("BattleScript.Army1");
+		int scout = game.Get("BattleScript.Army2")[1], veteran = army[2], other = army[3];
+		Units(game)[veteran, Exp] = 90;
+		string shown = game.Run("frames 760");
+		Assert.Contains("Box \".:THE ENEMY IS VANQUISHED!:.", shown);
+		Assert.Contains("Box \"Your forces have triumphed!\"", game.Run("click Victory!"));
+		int veteranExp = Units(game)[veteran, Exp], otherExp = Units(game)[other, Exp], otherHp = 0;
+		foreach (dynamic unit in game.Get("BattleScript.PositionObject"))
+			if (unit != null && unit.GetComponent(game.Type("UnitScript")).myEntry == other) otherHp = unit.GetComponent(game.Type("UnitScript")).HP;
+
+		Assert.Equal(0, Units(game)[army[1], Hp] + Units(game)[army[4], Hp]);
+		Assert.True(otherHp > 0);
+		shown = game.Run("press space");
+		Assert.Contains("log: Turtles victorious, restoring turtle wounded.", shown);
+		Assert.Contains("scene Main Menu", shown);
+		Assert.Contains("Button \"Lvl. 1 Mauler\"", shown);
+		Assert.Equal(otherHp, Units(game)[other, Hp]);
+		Assert.Equal(1, Units(game)[other, Level]);
+		Assert.Equal(otherExp, Units(game)[other, Exp]);
+		Assert.True(otherExp > 0);
+		Assert.Equal(2, Units(game)[veteran, Level]);
+		Assert.Equal(veteranExp - 100, Units(game)[veteran, Exp]);
+		Assert.Equal(0, Units(game)[scout, Class]);
+		foreach (int fallen in new[] { army[1], army[4] })
+			Assert.True(Units(game)[fallen, Class] == 0 || Units(game)[fallen, Hp] == 5);
+	}
+}
+
