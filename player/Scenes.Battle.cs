@@ -15,7 +15,7 @@ public static partial class Scenes
 		// Its Start makes the armies that the battle's Start deploys: it comes first.
 		Obj("Army Spawn", typeof(ArmySpawnScript));
 
-		GameObject battle = PlayerLoop.Spawn("Battle", typeof(BattleScript));
+		GameObject battle = Obj("Battle", typeof(BattleScript));
 		BattleScript b = battle.GetComponent<BattleScript>();
 		b.AllPosition = Obj("AllPosition");
 		b.myCamera = camera;
@@ -55,20 +55,20 @@ public static partial class Scenes
 		b.Reaper_Effect = Effect("Reaper"); b.Shadows_Bane_Effect = Effect("Shadows Bane");
 		for (int k = 1; k <= 4; k++)
 		{
-			b.HeroClass[k] = Champion("Hero " + k, k, 1);
-			b.VillainClass[k] = Champion("Villain " + k, k, 2);
+			b.HeroClass[k] = Champion("Hero " + k, k);
+			b.VillainClass[k] = Champion("Villain " + k, k);
 		}
 		for (int a = 1; a <= 100; a++)
 		{
 			b.Unit_Objects[a] = Prefab(WorldMapClick.Unit[a] != null && WorldMapClick.Unit[a].myName != null ? WorldMapClick.Unit[a].myName : "Unit " + a, typeof(UnitScript));
 			UnitScript unit = b.Unit_Objects[a].GetComponent<UnitScript>();
 			unit.Ranged = WorldMapClick.Unit[a] != null && WorldMapClick.Unit[a].ranged;
-			unit.Ref = unit.MyClass = unit.captain = unit.Sweat = unit.Rage = unit.Unit1 = unit.Unit2 = null;
+			// The squad and its status effects are made in battle: none on the prefab.
+			unit.captain = unit.Sweat = unit.Rage = unit.Unit1 = unit.Unit2 = null;
 		}
 		for (int s = 0; s < b.LookupSpell.Length; s++)
 			b.LookupSpell[s] = new AllSpells { Name1 = "", Name2 = "", Icon1 = new Texture2D(), Icon1Off = new Texture2D(), Icon2 = new Texture2D(), Icon2Off = new Texture2D(),
 				Effect1 = Prefab("Spell " + s + " Effect 1"), Effect2 = Prefab("Spell " + s + " Effect 2") };
-		Fill(battle);
 
 		for (int i = 1; i <= 12; i++)
 		{
@@ -88,13 +88,11 @@ public static partial class Scenes
 
 	static GameObject Effect(string name) { return Prefab(name, typeof(MoreEffectScript)); }
 
-	static GameObject Champion(string name, int id, int faction)
+	// A hero or villain: the battle deploys it and sets its side; its number is the prefab's.
+	static GameObject Champion(string name, int id)
 	{
 		GameObject champion = Prefab(name, typeof(HeroScript));
-		HeroScript hero = champion.GetComponent<HeroScript>();
-		hero.myID = id;
-		hero.faction = faction;
-		hero.myHeal = null;
+		champion.GetComponent<HeroScript>().myID = id;
 		return champion;
 	}
 }

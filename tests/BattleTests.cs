@@ -56,7 +56,9 @@ public class BattleTests
 		shown = game.Run("frames 2");
 		Assert.Contains("Box \"Faltering\" (Damage)", shown);
 		Assert.Matches("Box \"[0-9]+( Critical!)?\" \\(Damage\\)", shown);
-		Assert.DoesNotContain("Box \"Faltering\" (Damage)", game.Run("frames 60"));
+		// Paused, no new blows fall: the popups and the numbers rise and go.
+		game.Run("press pause");
+		Assert.DoesNotContain("(Damage)", game.Run("frames 70"));
 	}
 }
 
