@@ -5,15 +5,15 @@ using Xunit;
 // Helpers: a skirmish set up from the title screen, and the number of a control in what the player printed.
 public static class Battle
 {
-	// From the start to the Battlefield, with these clicks on the skirmish screen before "Fight!".
+	// From the start to the Battlefield, with these clicks on the skirmish screen before "Fight!" ("hero": the next hero).
 	public static string Skirmish(Game game, params string[] clicks)
 	{
 		game.Run("frames 800", "click Start New Game", "click Skirmish Mode");
-		foreach (string c in clicks) game.Run("click " + c);
+		foreach (string c in clicks) game.Run("click " + (c == "hero" ? After(game.Shown, "Label \"No Hero\"", "(TNext)") : c));
 		return game.Run("click Fight!");
 	}
 
-	// "#N" of the first control printed whose line holds the text.
+	// "#N" of the control whose line holds the text, in the last listing printed.
 	public static string Ctl(string shown, string text)
 	{
 		string line = shown.Split('\n').Last(l => l.StartsWith("#") && l.Contains(text));
@@ -68,7 +68,7 @@ public class DeployTests
 	public void TheDefenderPicksAPositionRecallsAndRedeploysAUnitSendsInTheHeroAndStartsTheFight()
 	{
 		using Game game = new Game();
-		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "#44");
+		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "hero");
 		Assert.Contains("Box \".:SELECT POSITION TO DEPLOY YOUR ARMY:.", shown);
 		game.Run("click 2");
 		Assert.Equal(-2, game.Get("BattleScript.BattlePosition"));
@@ -166,7 +166,7 @@ public class FightTests
 		// Tomatoes and Pumpkins packed for the army (on the world map: the army's rations).
 		game.Get("WorldMapClick.RID")[0] = 2;
 		game.Get("WorldMapClick.RID")[1] = 10;
-		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "#44", "TrebuchetButton");
+		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "hero", "TrebuchetButton");
 		game.Run("click Valbjorn", "click Fight!", "click Change Hero stance to Passive.");
 		Assert.False(game.Get("BattleScript.HeroActive"));
 		shown = game.Run("click Ambuscade:");
@@ -268,7 +268,7 @@ public class RoundTests
 		game.Run("click Fight!", "frames 760", "click Charge!");
 		int[] army = game.Get("BattleScript.Army1");
 		int scout = game.Get("BattleScript.Army2")[1], veteran = army[2], other = army[3];
-		Units(game)[veteran, Exp] = 90;
+		Units(game)[veteran, Exp] = 90; // a veteran, near its next level
 		string shown = game.Run("frames 760");
 		Assert.Contains("Box \".:THE ENEMY IS VANQUISHED!:.", shown);
 		Assert.Contains("Box \"Your forces have triumphed!\"", game.Run("click Victory!"));
