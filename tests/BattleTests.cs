@@ -1,0 +1,296 @@
+using System;
+using System.Linq;
+using Xunit;
+
+// Helpers: a skirmish set up from the title screen, and the number of a control in what the player printed.
+public static class Battle
+{
+	// From the start to the Battlefield, with these clicks on the skirmish screen before "Fight!" ("hero": the next hero).
+	public static string Skirmish(Game game, params string[] clicks)
+	{
+		game.Run("frames 800", "click Start New Game", "click Skirmish Mode");
+		foreach (string c in clicks) game.Run("click " + (c == "hero" ? After(game.Shown, "Label \"No Hero\"", "(TNext)") : c));
+		return game.Run("click Fight!");
+	}
+
+	// "#N" of the control whose line holds the text, in the last listing printed.
+	public static string Ctl(string shown, string text)
+	{
+		string line = shown.Split('\n').Last(l => l.StartsWith("#") && l.Contains(text));
+		return line.Substring(0, line.IndexOf(' '));
+	}
+
+	// "#N" of the first control with that text after the line that holds the marker.
+	public static string After(string shown, string marker, string text)
+	{
+		string[] lines = shown.Split('\n');
+		int from = Array.FindLastIndex(lines, l => l.Contains(marker));
+		string line = lines.Skip(from + 1).First(l => l.StartsWith("#") && l.Contains(text));
+		return line.Substring(0, line.IndexOf(' '));
+	}
+
+	// Runs frames ten at a time until the player prints the text (at most the given frames); what was printed since.
+	public static string Until(Game game, string text, int most)
+	{
+		string all = "";
+		for (int f = 0; f < most; f += 10)
+		{
+			string shown = game.Run("frames 10");
+			all += shown;
+			if (shown.Contains(text)) return all;
+		}
+		return all;
+	}
+}
+
+public class BattleTests
+{
+	[Fact]
+	public void AFalteringUnitShowsItsStatusPopupThatRisesAndGoes()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, "RandomTurtles", "RandomOwls");
+		game.Run("click Fight!");
+		string shown = Battle.Until(game, "is faltering", 1500);
+		Assert.Contains("is faltering for", shown);
+		shown = game.Run("frames 2");
+		Assert.Contains("Box \"Faltering\" (Damage)", shown);
+		Assert.Matches("Box \"[0-9]+( Critical!)?\" \\(Damage\\)", shown);
+		// Paused, no new blows fall: the popups and the numbers rise and go.
+		game.Run("press pause");
+		Assert.DoesNotContain("(Damage)", game.Run("frames 70"));
+	}
+}
+
+public class DeployTests
+{
+	[Fact]
+	public void TheDefenderPicksAPositionRecallsAndRedeploysAUnitSendsInTheHeroAndStartsTheFight()
+	{
+		using Game game = new Game();
+		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "hero");
+		Assert.Contains("Box \".:SELECT POSITION TO DEPLOY YOUR ARMY:.", shown);
+		game.Run("click 2");
+		Assert.Equal(-2, game.Get("BattleScript.BattlePosition"));
+
+		shown = game.Run("left Position 2");
+		Assert.Equal(2, game.Get("BattleScript.SelectedFormation"));
+		shown = game.Run("click " + Battle.Ctl(shown, "Button \"Act.\" [Peasant"));
+		Assert.False(game.Get("BattleScript.A1Deploy")[1]);
+		shown = game.Run("press [5]");
+		Assert.Equal(5, game.Get("BattleScript.SelectedFormation"));
+		game.Run("click " + Battle.Ctl(shown, "Button \"Res.\" [Peasant"));
+		Assert.True(game.Get("BattleScript.A1Deploy")[1]);
+		Assert.Equal("Peasant(Clone)", game.Get("BattleScript.PositionObject")[5].name);
+
+		shown = game.Run("click Valbjorn", "objects");
+		Assert.Contains("Hero 1(Clone)", shown);
+		Assert.Equal(1, game.Get("BattleScript.CurrentHero"));
+
+		shown = game.Run("click Fight!");
+		Assert.True(game.Get("BattleScript.startFight"));
+		Assert.Equal(1, game.Get("BattleScript.currentRound"));
+		Assert.DoesNotContain("Deployment Phase", shown);
+		Assert.Contains("-40.0", game.Run("frames 300", "objects").Split('\n').First(l => l.Contains(" AllPosition ")));
+	}
+
+	[Fact]
+	public void FightIsRefusedWithNothingDeployed()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Scout");
+		string shown = game.Run("press [8]");
+		shown = game.Run("click " + Battle.Ctl(shown, "Button \"Act.\" [Peasant"));
+		Assert.Contains("Button \"Fight!\" [Don't press this until your troops are deployed and you are ready for battle.] (WideGreyButton)", shown);
+		shown = game.Run("click Fight!");
+		Assert.Contains("Box \"You can't start the battle without any troops deployed.\"", shown);
+		Assert.False(game.Get("BattleScript.startFight"));
+		Assert.Contains("Deployment Phase", shown);
+	}
+
+	[Fact]
+	public void TowersSiegeEnginesAndWeatherTakePartAsSet()
+	{
+		using Game game = new Game();
+		string shown = Battle.Skirmish(game, ".: Peasant", ".: Scout", "GuardLevel", "BalistaButton", "Clear", "Clear");
+		Assert.Equal(10, game.Get("BattleScript.TowerPower"));
+		Assert.Equal(7, game.Get("BattleScript.GoodSiegePower"));
+		Assert.Equal(2, game.Get("WorldStats.battleWeather"));
+		Assert.Contains("PubRefBattleWeather2(Clone)", game.Run("objects"));
+		Assert.True(game.Get("DayScript.Storm"));
+		// Before any unit strikes, the towers and the ballistas hit the owls.
+		shown = game.Run("click Fight!", "frames 300");
+		Assert.DoesNotContain("has attacked", shown);
+		Assert.Matches("log: 10 damage (is reduced by [0-9]+ and )?hits Slot 7", shown);
+		Assert.Matches("log: 7 damage (is reduced by [0-9]+ and )?hits Slot 7", shown);
+	}
+}
+
+public class FightTests
+{
+	static dynamic Unit(Game game, int slot)
+	{
+		dynamic unit = game.Get("BattleScript.PositionObject")[slot];
+		return unit?.GetComponent(game.Type("UnitScript"));
+	}
+
+	[Fact]
+	public void SlotsAreSelectedAndSwappedByObjectNumpadAndKeysAndStancesChange()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout");
+		game.Run("left Position 1");
+		Assert.Equal(1, game.Get("BattleScript.SelectedFormation"));
+		game.Run("press w");
+		Assert.Equal("Slinger(Clone)", Unit(game, 4).gameObject.name);
+		Assert.Null(Unit(game, 1));
+		Assert.Equal(4, game.Get("BattleScript.SelectedFormation"));
+		game.Run("press [8]", "press c");
+		Assert.Equal("Peasant(Clone)", Unit(game, 3).gameObject.name);
+		game.Run("right Position 6");
+		Assert.Equal("Peasant(Clone)", Unit(game, 6).gameObject.name);
+		Assert.Equal(6, game.Get("BattleScript.SelectedFormation"));
+
+		Assert.Contains("Label \"67\" (AggroHealth)", game.Run("press [1]"));
+		Assert.Equal(2, Unit(game, 6).myStance);
+		Assert.Contains("Label \"67\" (DefendHealth)", game.Run("press [3]"));
+		Assert.Equal(3, Unit(game, 6).myStance);
+		game.Run("left Terrain");
+		Assert.Equal(0, game.Get("BattleScript.SelectedFormation"));
+	}
+
+	[Fact]
+	public void HeroAbilityRationsAndPauseDuringTheFight()
+	{
+		using Game game = new Game();
+		// Tomatoes and Pumpkins packed for the army (on the world map: the army's rations).
+		game.Get("WorldMapClick.RID")[0] = 2;
+		game.Get("WorldMapClick.RID")[1] = 10;
+		string shown = Battle.Skirmish(game, ".: Peasant", ".: Slinger", ".: Scout", "hero", "TrebuchetButton");
+		game.Run("click Valbjorn", "click Fight!", "click Change Hero stance to Passive.");
+		Assert.False(game.Get("BattleScript.HeroActive"));
+		shown = game.Run("click Ambuscade:");
+		Assert.Equal(4, game.Get("BattleScript.g_valAmbush"));
+		Assert.Contains("Button \"8\" [Ambuscade:", shown);
+
+		shown = game.Run("click 30 Damage & Stun for all enemies.");
+		Assert.Matches("log: (30|45) damage (is reduced by [0-9]+ and )?hits Slot 7", shown);
+		Assert.Equal(1, Unit(game, 7).myStatus[8]);
+		Assert.Equal(2, game.Get("BattleScript.Pumpkins"));
+		Assert.Contains("Button \"10\" [Cooldown not expired.]", shown);
+
+		// The owls' trebuchets hurt a turtle; Tomatoes heal a quarter of its health.
+		shown = Battle.Until(game, "log: 10 damage", 400);
+		int slot = int.Parse(System.Text.RegularExpressions.Regex.Match(shown, "log: 10 damage.* hits Slot ([1-6]) ").Groups[1].Value);
+		int hp = Unit(game, slot).HP, max = Unit(game, slot).MaxHP;
+		game.Run("click Restore 25% of all units HP.");
+		Assert.Equal(Math.Min(max, hp + max / 4), Unit(game, slot).HP);
+		Assert.Equal(2, game.Get("BattleScript.Tomatoes"));
+
+		shown = game.Run("press pause");
+		Assert.Contains("Box \"Game Paused\" (Tooltip)", shown);
+		float time = game.Get("BattleScript.CurrentTime");
+		game.Run("frames 50");
+		Assert.Equal(time, game.Get("BattleScript.CurrentTime"));
+		Assert.DoesNotContain("Game Paused", game.Run("press pause"));
+		Assert.True(game.Get("BattleScript.CurrentTime") > time);
+	}
+}
+
+public class RoundTests
+{
+	static int[,] Units(Game game) { return game.Get("WorldMapClick.UnitList"); }
+	const int Class = 0, Hp = 1, Exp = 6, Level = 7;
+
+	[Fact]
+	public void BetweenRoundsStuckRestartsTheFightAndChargeGainsGround()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Mauler", ".: Mauler", ".: Scout", "Battle Pace");
+		string shown = game.Run("click Fight!", "frames 760");
+		Assert.False(game.Get("BattleScript.startFight"));
+		Assert.Contains("Box \".:OUR STUBBORN FOE REMAINS!:.", shown);
+		game.Run("click Stuck");
+		Assert.True(game.Get("BattleScript.startFight"));
+		Assert.Equal(2, game.Get("BattleScript.currentRound"));
+
+		shown = game.Run("frames 760");
+		Assert.Contains("Box \".:YOUR ARMY AWAITS ORDERS:.", shown);
+		Assert.Equal(-1, game.Get("BattleScript.BattlePosition"));
+		game.Run("click " + Battle.After(shown, "YOUR ARMY AWAITS ORDERS", "Button \"Charge!\""));
+		Assert.Equal(0, game.Get("BattleScript.BattlePosition"));
+		Assert.Equal(1, game.Get("BattleScript.PlayerScore"));
+		Assert.True(game.Get("BattleScript.turtleZeal"));
+		Assert.Equal(3, game.Get("BattleScript.currentRound"));
+	}
+
+	[Fact]
+	public void WithdrawLosesTheBattleAndTheWounded()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Mauler", ".: Mauler", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
+		string shown = game.Run("click Fight!", "frames 760");
+		int peasant = game.Get("BattleScript.Army1")[1], mauler = game.Get("BattleScript.Army1")[2];
+		Assert.Equal(0, Units(game)[peasant, Hp]);
+		Assert.Contains("Button \"Wounded\"", game.Run("press [7]"));
+		Assert.Contains("Box \"You have been defeated...\"", game.Run("click Withdraw"));
+		Assert.True(game.Get("BattleScript.lose"));
+		Assert.Equal(13, game.Get("BattleScript.aiMood"));
+		shown = game.Run("click Continue");
+		Assert.Contains("log: Owls victorious, destroying turtle wounded.", shown);
+		Assert.Equal(0, Units(game)[peasant, Class]);
+		Assert.Equal(17, Units(game)[mauler, Class]);
+		Assert.Contains("Button \"Lvl. 1 Peasant\"", shown);
+	}
+
+	[Fact]
+	public void WithTheRoundLimitTheBattleClosesAfterFiveRounds()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Scout", "Battle Pace");
+		Assert.True(game.Get("WorldStats.BattleTimer"));
+		game.Run("click Fight!");
+		for (int round = 1; round < 5; round++) game.Run("frames 760", "click Stuck");
+		string shown = game.Run("frames 760");
+		Assert.Equal(5, game.Get("BattleScript.currentRound"));
+		Assert.Contains("Box \".:THE BATTLE DRAWS TO A CLOSE...:.", shown);
+		Assert.Contains("Box \"The battle has ended in stalemate...\"", game.Run("click Draw..."));
+		shown = game.Run("click Continue");
+		Assert.Contains("log: Draw, restoring wounded.", shown);
+		Assert.Contains("scene Main Menu", shown);
+	}
+
+	[Fact]
+	public void VictoryWritesBackHealthRollsForTheFallenAndLevelsTheVeterans()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Mauler", ".: Mauler", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
+		game.Run("click Fight!", "frames 760", "click Charge!");
+		int[] army = game.Get("BattleScript.Army1");
+		int scout = game.Get("BattleScript.Army2")[1], veteran = army[2], other = army[3];
+		Units(game)[veteran, Exp] = 90; // a veteran, near its next level
+		string shown = game.Run("frames 760");
+		Assert.Contains("Box \".:THE ENEMY IS VANQUISHED!:.", shown);
+		Assert.Contains("Box \"Your forces have triumphed!\"", game.Run("click Victory!"));
+		int veteranExp = Units(game)[veteran, Exp], otherExp = Units(game)[other, Exp], otherHp = 0;
+		foreach (dynamic unit in game.Get("BattleScript.PositionObject"))
+			if (unit != null && unit.GetComponent(game.Type("UnitScript")).myEntry == other) otherHp = unit.GetComponent(game.Type("UnitScript")).HP;
+
+		Assert.Equal(0, Units(game)[army[1], Hp] + Units(game)[army[4], Hp]);
+		Assert.True(otherHp > 0);
+		shown = game.Run("press space");
+		Assert.Contains("log: Turtles victorious, restoring turtle wounded.", shown);
+		Assert.Contains("scene Main Menu", shown);
+		Assert.Contains("Button \"Lvl. 1 Mauler\"", shown);
+		Assert.Equal(otherHp, Units(game)[other, Hp]);
+		Assert.Equal(1, Units(game)[other, Level]);
+		Assert.Equal(otherExp, Units(game)[other, Exp]);
+		Assert.True(otherExp > 0);
+		Assert.Equal(2, Units(game)[veteran, Level]);
+		Assert.Equal(veteranExp - 100, Units(game)[veteran, Exp]);
+		Assert.Equal(0, Units(game)[scout, Class]);
+		foreach (int fallen in new[] { army[1], army[4] })
+			Assert.True(Units(game)[fallen, Class] == 0 || Units(game)[fallen, Hp] == 5);
+	}
+}
+
