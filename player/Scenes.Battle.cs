@@ -65,6 +65,8 @@ public static partial class Scenes
 			unit.Ranged = WorldMapClick.Unit[a] != null && WorldMapClick.Unit[a].ranged;
 			// The squad and its status effects are made in battle: none on the prefab.
 			unit.captain = unit.Sweat = unit.Rage = unit.Unit1 = unit.Unit2 = null;
+			// A little ammo for each ability (the real prefabs' counts are not here).
+			unit.Ammo1 = unit.Ammo2 = 2;
 		}
 		for (int s = 0; s < b.LookupSpell.Length; s++)
 			b.LookupSpell[s] = new AllSpells { Name1 = "", Name2 = "", Icon1 = new Texture2D(), Icon1Off = new Texture2D(), Icon2 = new Texture2D(), Icon2Off = new Texture2D(),

@@ -294,3 +294,25 @@ public class RoundTests
 	}
 }
 
+
+public class AbilityTests
+{
+	[Fact]
+	public void ALevelThreeUnitCastsForageOnTheFrontlineAndSpendsItsAmmo()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", "Lvl. 1 Peasant", "Lvl. 2 Peasant", ".: Grunt", ".: Scout");
+		game.Run("click 2", "click Fight!", "frames 400");
+		dynamic[] slots = game.Get("BattleScript.PositionObject");
+		int caster = Array.FindIndex(slots, o => o != null && o.name == "Peasant(Clone)");
+		int other = Array.FindIndex(slots, o => o != null && o.name == "Grunt(Clone)");
+		dynamic peasant = slots[caster].GetComponent(game.Type("UnitScript")), grunt = slots[other].GetComponent(game.Type("UnitScript"));
+		Assert.Equal(3, peasant.myLevel);
+		grunt.HP = 40;
+		Assert.Contains("[Forage\\n Restores 10hp + caster level to Frontline.] (Red_Highlight)", game.Run("left Position " + caster));
+		game.Run("press a");
+		Assert.Equal(40 + 10 + 3, grunt.HP);
+		Assert.Equal(1, peasant.Ammo1);
+		Assert.True(peasant.Cooldown1 > 0);
+	}
+}
