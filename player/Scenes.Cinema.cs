@@ -9,6 +9,7 @@ public static partial class Scenes
 	{
 		Obj("Main Camera", typeof(CinemaCameraScript)).GetComponent<Camera>();
 		GameObject actor = Obj("Actor", typeof(ActorScript), typeof(WalkForeverScript));
+		Obj("Shadow", typeof(StickToScript)).GetComponent<StickToScript>().Stick = actor;
 		Obj("Director", typeof(DirectorScript)).GetComponent<DirectorScript>().myScene = 1;
 		Obj("Keep Spot", typeof(SpawnProperKeepScript));
 		Obj("Narrator", typeof(AutoTextScript)).GetComponent<AutoTextScript>().PubText = "...";

@@ -36,10 +36,17 @@ public static partial class Scenes
 		Obj("Bird", typeof(FlyScript));
 		Obj("Fireflies", typeof(FireflyScript));
 		Obj("Flower", typeof(LiveFoliageScript));
-		Obj("Torch Light", typeof(DestroyLight), typeof(ShadowScript)).GetComponent<Light>();
+		Obj("Torch Light", typeof(DestroyLight), typeof(ShadowScript), typeof(FlickerScript)).GetComponent<Light>();
 		Obj("Banner", typeof(DecorScript));
 		Obj("Crystal", typeof(HoverItemScript));
 		Obj("Magnus Swarm", typeof(MagnusSwarmScript));
+		Obj("Villager", typeof(AnimScript));
+		Obj("Pine", typeof(BoreanPineScript));
+		Obj("Fern", typeof(FernScript));
+		Obj("Grave", typeof(HalloweenDeathScript)).GetComponent<HalloweenDeathScript>().myname = "This One";
+		Obj("River", typeof(ScrollTexture));
+		Obj("Mist", typeof(e));
+		Obj("Waterfall", typeof(f));
 	}
 
 	static void LoadGame()

@@ -26,7 +26,7 @@ public static partial class Scenes
 	// A prefab: an asset that the code instantiates.
 	public static GameObject Prefab(string name, params Type[] scripts) { return Fill(PlayerLoop.Prefab(name, scripts)); }
 
-	// Each art, sound or prefab reference that the scene leaves empty gets a blank placeholder.
+	// Each art, sound or prefab reference that the scene leaves empty gets a blank placeholder; a text, "" (as Unity serialises it).
 	static GameObject Fill(GameObject go)
 	{
 		foreach (MonoBehaviour mb in PlayerLoop.Scripts(go))
@@ -42,6 +42,7 @@ public static partial class Scenes
 		if (value != null) return value;
 		if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D { name = name };
 		if (type == typeof(GUISkin)) return new GUISkin { name = name };
+		if (type == typeof(string)) return "";
 		if (type == typeof(GameObject)) return PlayerLoop.Prefab(name);
 		return null;
 	}
@@ -60,5 +61,6 @@ public static partial class Scenes
 		title.fade = Obj("fade");
 		title.Splash = Obj("Splash");
 		title.Marching = Obj("Marching", typeof(BetterRotate));
+		Obj("Volume", typeof(VolumeScript));
 	}
 }
