@@ -52,6 +52,7 @@ public static partial class Scenes
 		{
 			GameObject world = Obj("World", typeof(WorldStats), typeof(WorldMapClick), typeof(StructureScript), typeof(SaveLoadScript));
 			world.GetComponent<WorldStats>().PubTheWorldMap = world;
+			MapPrefabs(world);
 		}
 		TitleScreenScript title = Obj("Title", typeof(TitleScreenScript)).GetComponent<TitleScreenScript>();
 		title.otherscript = GameObject.Find("/World");

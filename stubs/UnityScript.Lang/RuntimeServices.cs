@@ -57,6 +57,7 @@ namespace Boo.Lang.Runtime
         public static bool EqualityOperator(object lhs, object rhs)
         {
             if (ReferenceEquals(lhs, rhs)) return true;
+            if (lhs is int li && rhs is int ri) return li == ri;
             if (IsNumber(lhs) && IsNumber(rhs)) return (bool)Arithmetic("op_Equality", lhs, rhs);
             if (TryUserOperator("op_Equality", lhs, rhs, out object result)) return ToBool(result);
             return Equals(lhs, rhs);
