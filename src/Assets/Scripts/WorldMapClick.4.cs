@@ -597,6 +597,7 @@ Instantiate ( WorldStats.SpellEffect [ 25 ] ,  TilePosition [ tile ] ,  Quaterni
 	
 	}
 	public virtual  void FinishSpells (   ){
+	spellTargets.Clear();
 	int a = 1 ;while ( a  <  101 ) {
 
 	
