@@ -1583,7 +1583,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Fertile Plains", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[0]);
           }
-          else
+          if (TerrainDef[selectedtile] == 0 && !(TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (GUI.Button(new Rect(tix + 141, tiy + 88, 100, 34), new GUIContent("Food", "You can't harvest from enemy tiles, start purifying them first."), "WideGreyButton"))
             {
@@ -1651,7 +1651,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Lush Woodlands", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[2]);
           }
-          else
+          if (TerrainDef[selectedtile] == 1 && !(TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (GUI.Button(new Rect(tix + 141, tiy + 88, 100, 34), new GUIContent("Lumber", "You can't harvest from enemy tiles, start purifying them first."), "WideGreyButton"))
             {
@@ -1764,7 +1764,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Snowy Mountain", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[4]);
           }
-          else
+          if (TerrainDef[selectedtile] == 2 && !(TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (GUI.Button(new Rect(tix + 141, tiy + 88, 50, 34), new GUIContent("Stone", "You can't harvest from enemy tiles, start purifying them first."), "WideGreyButton"))
             {
@@ -1839,7 +1839,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Crystal Grove", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[8]);
           }
-          else
+          if (TerrainDef[selectedtile] == 4 && !(TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (GUI.Button(new Rect(tix + 141, tiy + 88, 100, 34), new GUIContent("Crystal", "You can't harvest from enemy tiles, start purifying them first."), "WideGreyButton"))
             {
@@ -1907,7 +1907,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Babbling Brook", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[6]);
           }
-          else
+          if (TerrainDef[selectedtile] == 3 && !(TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (GUI.Button(new Rect(tix + 141, tiy + 88, 100, 34), new GUIContent("Food", "You can't harvest from enemy tiles, start purifying them first."), "WideGreyButton"))
             {
