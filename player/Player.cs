@@ -51,7 +51,7 @@ public class Player
 				{
 					Control c = FindControl(arg);
 					if (c == null) return "No control \"" + arg + "\" in the listing.\n";
-					PlayerLoop.ClickGUI(c.rect);
+					PlayerLoop.ClickGUI(Free(c));
 					Frames(2);
 					break;
 				}
@@ -103,6 +103,20 @@ public class Player
 			if (found != null) return found;
 		}
 		return null;
+	}
+
+	// Where a person clicks a control: its middle, or else the first point of it that no clickable control drawn before covers.
+	static Rect Free(Control c)
+	{
+		List<Control> before = PlayerLoop.Controls.TakeWhile(o => o != c).Where(o => o.kind == "Button" || o.kind == "Toggle" || o.kind == "Slider").ToList();
+		float[] at = { 0.5f, 0.25f, 0.75f, 0.1f, 0.9f };
+		foreach (float fy in at)
+			foreach (float fx in at)
+			{
+				float x = c.rect.x + c.rect.width * fx, y = c.rect.y + c.rect.height * fy;
+				if (!before.Any(o => x >= o.rect.x && x < o.rect.x + o.rect.width && y >= o.rect.y && y < o.rect.y + o.rect.height)) return new Rect(x, y, 0, 0);
+			}
+		return c.rect;
 	}
 
 	static GameObject FindObject(string arg)

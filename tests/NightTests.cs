@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using Xunit;
+
+public class NightTests
+{
+	[Fact]
+	public void EndDayRunsTheNightOnTheMapAndBringsANewDayBackToTheTown()
+	{
+		using Game game = Map.Campaign();
+		string night = game.Run("click End Day:", "frames 100");
+		Assert.Contains("scene World_Map", night);
+		Assert.Contains("Box \"The suns light wanes, and the forces of the enemy are on the move...\"", night);
+		Assert.Equal(1, game.Get("WorldStats.AP"));
+		night += game.Run("frames 300");
+		Assert.Contains("log: 0 Army is taking it's turn", night);
+		Assert.Contains("A new day dawns...", night);
+		string day = game.Run("frames 400");
+		Assert.Contains("scene The Town", day);
+		Assert.Contains("Label \"Day 2\"", day);
+		Assert.Contains("Button \"400/200\" [Current Food Stockpile", day);
+		Assert.Contains("Button \"120\" [Hours of work you have remaining", day);
+
+		night += Map.Night(game);
+		Assert.Contains("Label \"Day 3\"", game.Run("frames 1"));
+		Assert.Equal(600, game.Get("WorldStats.RFood"));
+		Assert.DoesNotContain("Exception", night);
+	}
+
+	[Fact]
+	public void TheNightBurnsTheEnclaveWhenItsTileIsLost()
+	{
+		using Game game = Map.Campaign();
+		Map.Ints(game, "Corrupting")[Map.Glen(game)] = 1; // owls on the home tile since yesterday
+		string night = Map.Night(game);
+		Assert.Equal(1, Map.Ints(game, "TerrainStat")[Map.Glen(game)]);
+		Assert.Contains("scene Burned", game.Run("frames 1"));
+		Assert.DoesNotContain("Exception", night);
+	}
+
+	[Fact]
+	public void TowerSpellsFallOnlyOnTilesThatQualifyTonight()
+	{
+		// Advanced Start: a villain tower rises after the first night and casts from the second.
+		using Game game = Map.Campaign("click Advanced Start");
+		Map.SorcerersTower(game);
+		game.Get("WorldStats.MyTechs")[10].isResearched = true; // Arcane Shield researched,
+		game.Set("WorldStats.Mana", 100);                       // and mana channelled
+		Map.Night(game);
+		Map.Night(game);
+		int struck = Enumerable.Range(1, 100).Single(Cursed(game));
+		Assert.True(game.Get("WorldMapClick.inRange")[struck]);
+
+		Map.ToMap(game);
+		game.Run("click Opens up spell book", "frames 40", "click Arcane Shield", "right " + Map.Tile(game, struck));
+		Assert.True(game.Get("WorldMapClick.Arcane_Shield")[struck]);
+		Assert.Contains("scene The Town", Map.Night(game));
+		Assert.False(Cursed(game)(struck));
+	}
+
+	// A tile under one of the villain towers' spells.
+	static Func<int, bool> Cursed(Game game)
+	{
+		string[] spells = { "Shroud_Of_Darkness", "Curse_Of_Malignancy", "Rain_Of_Suffering", "Torturous_Wrath", "Briar_Blight", "Smoldering_Blades" };
+		bool[][] flags = spells.Select(s => (bool[])game.Get("WorldMapClick." + s)).ToArray();
+		return tile => flags.Any(f => f[tile]);
+	}
+}
