@@ -19,6 +19,7 @@ public static partial class Scenes
 
 	static void NewTurn()
 	{
+		Obj("Main Camera").GetComponent<Camera>();
 		Obj("Night", typeof(NewTurnScript));
 	}
 
