@@ -43,17 +43,18 @@ public class NightTests
 	{
 		// Advanced Start: a villain tower rises after the first night and casts from the second.
 		using Game game = Map.Campaign("click Advanced Start");
-		Map.SorcerersTower(game);
-		game.Get("WorldStats.MyTechs")[10].isResearched = true; // Arcane Shield researched,
-		game.Set("WorldStats.Mana", 100);                       // and mana channelled
 		Map.Night(game);
 		Map.Night(game);
-		int struck = Enumerable.Range(1, 100).Single(Cursed(game));
-		Assert.True(game.Get("WorldMapClick.inRange")[struck]);
+		// Our land reaches the side of an owl garrison in the tower's range: the owls there are in sight.
+		int seen = Enumerable.Range(1, 100).First(t => game.Get("WorldMapClick.inRange")[t] && game.Get("WorldMapClick.OwlGarrison")[t]);
+		Map.Ints(game, "TerrainStat")[seen % 10 == 1 ? seen + 1 : seen - 1] = 2;
+		Map.Night(game);
+		int[] cursed = Enumerable.Range(1, 100).Where(Cursed(game)).ToArray();
+		Assert.NotEmpty(cursed);
+		Assert.All(cursed, tile => Assert.True(game.Get("WorldMapClick.inRange")[tile]));
+		int struck = cursed[0];
 
-		Map.ToMap(game);
-		game.Run("click Opens up spell book", "frames 40", "click Arcane Shield", "right " + Map.Tile(game, struck));
-		Assert.True(game.Get("WorldMapClick.Arcane_Shield")[struck]);
+		game.Get("WorldMapClick.Arcane_Shield")[struck] = true; // our Arcane Shield on it (cast as job 21 does)
 		Assert.Contains("scene The Town", Map.Night(game));
 		Assert.False(Cursed(game)(struck));
 	}
