@@ -316,3 +316,23 @@ public class AbilityTests
 		Assert.True(peasant.Cooldown1 > 0);
 	}
 }
+
+public class CampaignBattleTests
+{
+	[Fact]
+	public void ACampaignBattleLostByWithdrawingSendsTheArmyHomeAndGoesBackToTheMap()
+	{
+		using Game game = Map.Campaign();
+		Map.ToMap(game);
+		int glen = Map.Glen(game);
+		game.Run("left " + Map.Tile(game, glen), "frames 20", "right " + Map.Tile(game, glen + 10), "frames 20");
+		Assert.Contains("scene Battlefield", game.Run("click Enter battle with selected armies.", "press space", "frames 200"));
+		Assert.Equal(glen + 10, Map.Ints(game, "ArmyPos")[1]);
+		game.Run("click Fight!");
+		Assert.Contains("Button \"Withdraw\"", Battle.Until(game, "Withdraw", 4000));
+		Assert.Contains("Box \"You have been defeated...\"", game.Run("click Withdraw"));
+		Assert.Contains("log: Army #1 has moved from Tile #" + (glen + 10) + " to Tile #" + glen, game.Run("click Continue"));
+		Assert.Equal(glen, Map.Ints(game, "ArmyPos")[1]);
+		Assert.Contains("scene World_Map", game.Run("frames 150"));
+	}
+}

@@ -1,0 +1,18 @@
+using Xunit;
+
+public class SceneScriptTests
+{
+	[Fact]
+	public void EachScenesSmallScriptsRunThereEveryFrameWithoutAnException()
+	{
+		using Game game = new Game();
+		string shown = game.Run("frames 800", "click Start New Game", "click Campaign Mode", "click Halloween", "click Christmas", "click Start", "frames 300", "click OK", "frames 100");
+		Assert.Contains("scene The Town", shown);
+		dynamic pine = game.Get("UnityEngine.GameObject.Find", "Pine");
+		Assert.InRange((float)pine.transform.localScale.y, 0.6f, 1f);
+		Assert.Contains("Box \"Not Alex\"", game.Run("left Grave"));
+		shown += game.Run("click World Map:", "frames 300", "click Enclave:", "frames 300", "click End Day:", "frames 800");
+		Assert.Contains("scene The Town", shown);
+		Assert.DoesNotContain("Exception", shown);
+	}
+}
