@@ -20,6 +20,7 @@ public static partial class Scenes
 		b.AllPosition = Obj("AllPosition");
 		b.myCamera = camera;
 		b.pub_popup = Prefab("Popup", typeof(PopupScript));
+		b.pub_popup.GetComponent<PopupScript>().mySpeed = 0.05f;
 		b.pub_damageCounter = Prefab("Damage", typeof(DamageSpawnScript));
 		b.pub_damageCounter.GetComponent<DamageSpawnScript>().mySpeed = 0.05f;
 		b.PubShadeCloud = Prefab("Shade Cloud", typeof(DOT));

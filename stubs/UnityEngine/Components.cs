@@ -48,7 +48,7 @@ namespace UnityEngine
 		public Material material = new Material();
 	}
 
-	public enum LightShadows { None, Hard, Soft }
+	public enum LightShadows { None, Hard }
 
 	public class Light : Component
 	{
@@ -64,16 +64,7 @@ namespace UnityEngine
 		public Color backgroundColor;
 
 		// The first live object that has a camera.
-		public static Camera main
-		{
-			get
-			{
-				foreach (GameObject go in PlayerLoop.objects)
-					foreach (Component c in go.components)
-						if (c is Camera cam && !go.destroyed) return cam;
-				return null;
-			}
-		}
+		public static Camera main { get { return PlayerLoop.First<Camera>(); } }
 
 		// A plain projection: 20 pixels a unit around the camera's position, y up as Unity's screen space.
 		public Vector3 WorldToScreenPoint(Vector3 p)
@@ -109,15 +100,6 @@ namespace UnityEngine
 		public void Flush() { }
 
 		// The terrain of the scene, where one stands.
-		public static Terrain activeTerrain
-		{
-			get
-			{
-				foreach (GameObject go in PlayerLoop.objects)
-					foreach (Component c in go.components)
-						if (c is Terrain t && !go.destroyed) return t;
-				return null;
-			}
-		}
+		public static Terrain activeTerrain { get { return PlayerLoop.First<Terrain>(); } }
 	}
 }

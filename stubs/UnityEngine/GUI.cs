@@ -6,7 +6,7 @@ namespace UnityEngine
 	public class Texture2D : Texture { }
 	public class GUISkin : Object { }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum CursorMode { Auto, ForceSoftware }
+	public enum CursorMode { Auto }
 
 	public static class Cursor
 	{

@@ -39,6 +39,15 @@ namespace UnityEngine
 			foreach (Component c in go.components) if (c is MonoBehaviour mb && !mb.destroyed) yield return mb;
 		}
 
+		// The first live object's component of that type.
+		internal static T First<T>() where T : Component
+		{
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components)
+					if (c is T found && !go.destroyed) return found;
+			return null;
+		}
+
 		// An object of the scene with the game's scripts on it; they wake before the next frame.
 		public static GameObject Spawn(string name, params Type[] scripts)
 		{
