@@ -317,6 +317,20 @@ public class AbilityTests
 	}
 }
 
+public class OwlAbilityTests
+{
+	[Fact]
+	public void TheOwlsUnitsUseTheirAbilitiesByThemselves()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Peasant", ".: Scout", "Lvl. 1 Scout", "Lvl. 2 Scout");
+		game.Run("click 2", "click Fight!");
+		Assert.Contains("casts ability 1 Slot.", Battle.Until(game, "casts ability 1 Slot.", 2000));
+		dynamic scout = Array.Find((dynamic[])game.Get("BattleScript.PositionObject"), o => o != null && o.name == "Scout(Clone)").GetComponent(game.Type("UnitScript"));
+		Assert.Equal(1, scout.Ammo1);
+	}
+}
+
 public class CampaignBattleTests
 {
 	[Fact]
