@@ -60,7 +60,7 @@ public class CinemaTests
 		Assert.Equal(game.Get("WorldMapClick.theglenspot"), game.Get("WorldMapClick.ArmyPos")[magnus.myArmy]);
 	}
 
-	// Job 28: the home tile falls at night (its corruption runs out in StartNewTurn, what the night calls); the night on the map
+	// Job 28: the home tile falls at night (its corruption runs out); the night on the map
 	// ends in Burned, whose "Quit" ends the player.
 	[Fact]
 	public void HomeTileLostAtNightEndsInBurnedAndQuitEndsThePlayer()
@@ -69,10 +69,10 @@ public class CinemaTests
 		game.Run((NewCampaign + "\npress space").Split('\n'));
 		int home = game.Get("WorldMapClick.theglenspot");
 		game.Get("WorldMapClick.Corrupting")[home] = 1;
-		game.Get("WorldStats.StartNewTurn");
+		string burned = game.Run("frames 50", "click End Day:", "frames 800");
 		Assert.Equal(1, game.Get("WorldMapClick.TerrainStat")[home]);
-		string burned = game.Run("frames 700");
 		Assert.Contains("scene Burned", burned);
+		Assert.DoesNotContain("Exception", burned);
 		Assert.Contains("Button \"Quit\"", burned);
 		Assert.Contains("log: Application quit", game.Run("click Quit"));
 		Assert.True(game.Get("UnityEngine.PlayerLoop.quit"));

@@ -28,17 +28,6 @@ public class NightTests
 	}
 
 	[Fact]
-	public void TheNightBurnsTheEnclaveWhenItsTileIsLost()
-	{
-		using Game game = Map.Campaign();
-		Map.Ints(game, "Corrupting")[Map.Glen(game)] = 1; // owls on the home tile since yesterday
-		string night = Map.Night(game);
-		Assert.Equal(1, Map.Ints(game, "TerrainStat")[Map.Glen(game)]);
-		Assert.Contains("scene Burned", game.Run("frames 1"));
-		Assert.DoesNotContain("Exception", night);
-	}
-
-	[Fact]
 	public void TowerSpellsFallOnlyOnTilesThatQualifyTonight()
 	{
 		// Advanced Start: a villain tower rises after the first night and casts from the second.

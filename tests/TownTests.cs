@@ -161,7 +161,7 @@ public class TownTests
 		game.Run("click EconomyTech", "click TClose");
 		int tech = game.Get("WorldStats.CurrentResearch"), crystal = game.Get("WorldStats.RMagic");
 
-		game.Get("WorldStats.StartNewTurn");
+		game.Run("click End Day:", "frames 800"); // the night
 		Assert.Equal((int)game.Get("WorldStats.ResearchRate"), game.Get("WorldStats.MyTechs")[tech].C_Time);
 		Assert.Equal(2, game.Get("WorldStats.Foraging")[2]);
 		Assert.Equal(10, game.Get("WorldStats.Mana"));
@@ -197,6 +197,7 @@ public class TownTests
 		Assert.Contains("scene World_Map", game.Shown);
 		Assert.True(game.Get("WorldStats.inworldmap"));
 		Assert.False(game.Get("WorldStats.intown"));
+		Assert.Equal(100, game.Run("objects").Split('\n').Count(l => l.Contains("[MapTileScript")));
 		game.Run("click Enclave:", "frames 120");
 		Assert.Contains("scene The Town", game.Shown);
 		Assert.True(game.Get("WorldStats.intown"));
