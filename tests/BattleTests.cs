@@ -337,9 +337,8 @@ public class CampaignBattleTests
 	public void ACampaignBattleLostByWithdrawingSendsTheArmyHomeAndGoesBackToTheMap()
 	{
 		using Game game = Map.Campaign();
-		Map.ToMap(game);
+		Map.OntoTheOwls(game);
 		int glen = Map.Glen(game);
-		game.Run("left " + Map.Tile(game, glen), "frames 20", "right " + Map.Tile(game, glen + 10), "frames 20");
 		Assert.Contains("scene Battlefield", game.Run("click Enter battle with selected armies.", "press space", "frames 200"));
 		Assert.Equal(glen + 10, Map.Ints(game, "ArmyPos")[1]);
 		game.Run("click Fight!");

@@ -37,6 +37,14 @@ static class Map
 		game.Get("WorldStats.StructureProgress")[1] = 0;
 	}
 
+	// Seed 1: the owls' Horde 20 stands on the tile beside the Enclave, glen + 10.
+	public static string OntoTheOwls(Game game)
+	{
+		ToMap(game);
+		game.Run("left " + Tile(game, Glen(game)), "frames 20");
+		return game.Run("right " + Tile(game, Glen(game) + 10), "frames 20");
+	}
+
 	public static int Glen(Game game) { return game.Get("WorldMapClick.theglenspot"); }
 	public static int[] Ints(Game game, string name) { return game.Get("WorldMapClick." + name); }
 	public static int[,] Table(Game game, string name) { return game.Get("WorldMapClick." + name); }
@@ -65,20 +73,11 @@ public class MapTests
 		Assert.Equal(2, Map.Ints(game, "Purifying")[glen + 1]);
 	}
 
-	// Seed 1: the owls' Horde 20 stands on the tile beside the Enclave, glen + 10.
-	static string OntoTheOwls(Game game)
-	{
-		Map.ToMap(game);
-		int glen = Map.Glen(game);
-		game.Run("left " + Map.Tile(game, glen), "frames 20");
-		return game.Run("right " + Map.Tile(game, glen + 10), "frames 20");
-	}
-
 	[Fact]
 	public void FightArmiesZoomsInAndLoadsBattlefieldWithBothArmies()
 	{
 		using Game game = Map.Campaign();
-		string shown = OntoTheOwls(game);
+		string shown = Map.OntoTheOwls(game);
 		Assert.Contains("Button \"Horde 20\"", shown);
 		Assert.Contains("[Automatically resolve combat between selected armies.] (AutoFight)", shown);
 
@@ -95,7 +94,7 @@ public class MapTests
 	public void AutoFightResolvesAtOnceWithItsResult()
 	{
 		using Game game = Map.Campaign();
-		OntoTheOwls(game);
+		Map.OntoTheOwls(game);
 		string shown = game.Run("click Automatically resolve");
 		Assert.Contains("scene World_Map", shown);
 		Assert.Contains("log: Owls win!", shown);
