@@ -12,6 +12,7 @@ public class Player
 	public const string Help = @"Commands, one a line:
   frames [N]          run N frames (1 if no N); a frame is 0.02 s
   click TEXT | #N     click the GUI control with that text, tooltip or style, or number N of the listing
+  rclick TEXT | #N    the same with the right mouse button
   slide TEXT|#N V     move a slider to the value V
   press KEY           press and release a key (space, escape, a, left shift, 1, [1] ...)
   hold KEY            hold a key down until release
@@ -48,10 +49,11 @@ public class Player
 				Frames(n);
 				break;
 			case "click":
+			case "rclick":
 				{
 					Control c = FindControl(arg);
 					if (c == null) return "No control \"" + arg + "\" in the listing.\n";
-					PlayerLoop.ClickGUI(Free(c));
+					PlayerLoop.ClickGUI(Free(c), verb == "click" ? 0 : 1);
 					Frames(2);
 					break;
 				}

@@ -1,5 +1,6 @@
 // Battlefield: the battle's scripts, its twelve formation slots, and the prefabs the battle instantiates.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -12,6 +13,7 @@ public static partial class Scenes
 		Terrain terrain = Obj("Terrain", typeof(TerrainScript)).GetComponent<Terrain>();
 		terrain.GetComponent<TerrainScript>().Me = terrain;
 		Obj("Fade", typeof(CountdownScript)).GetComponent<CountdownScript>().myLife = 100;
+		Obj("Sun", typeof(DayScript), typeof(ShadowScript)).GetComponent<DayScript>().maxIntensity = 1;
 		// Its Start makes the armies that the battle's Start deploys: it comes first.
 		Obj("Army Spawn", typeof(ArmySpawnScript));
 
@@ -39,7 +41,8 @@ public static partial class Scenes
 		b.Rain_O_S_Meteor = Prefab("Meteor", typeof(ExplodeMe));
 		b.Rain_O_S_Meteor.GetComponent<ExplodeMe>().myBlast = Prefab("Meteor Blast", typeof(MoreEffectScript));
 		b.Scorch_Effect = Prefab("Scorch", typeof(ScorchScript));
-		b.PikeWall_Effect = Prefab("Pike Wall", typeof(EffectScript));
+		b.PikeWall_Effect = Prefab("Pike Wall", typeof(EffectStatusScript));
+		b.PikeWall_Effect.GetComponent<EffectStatusScript>().Status = BattleScript.a_pikewall;
 		b.Skirmish_Effect = Prefab("Skirmish", typeof(EffectStatusScript));
 		b.Skirmish_Effect.GetComponent<EffectStatusScript>().Status = BattleScript.a_skirmish;
 		// The sounds play once and go; the one-shot effects go when their animation ends.
@@ -56,7 +59,8 @@ public static partial class Scenes
 		b.Reaper_Effect = Effect("Reaper"); b.Shadows_Bane_Effect = Effect("Shadows Bane");
 		for (int k = 1; k <= 4; k++)
 		{
-			b.HeroClass[k] = Champion("Hero " + k, k);
+			// Magnus (hero 2) brings his swarm to battle.
+			b.HeroClass[k] = k == 2 ? Champion("Hero 2", 2, typeof(MagnusSwarmScript)) : Champion("Hero " + k, k);
 			b.VillainClass[k] = Champion("Villain " + k, k);
 		}
 		for (int a = 1; a <= 100; a++)
@@ -92,9 +96,9 @@ public static partial class Scenes
 	static GameObject Effect(string name) { return Prefab(name, typeof(MoreEffectScript)); }
 
 	// A hero or villain: the battle deploys it and sets its side; its number is the prefab's.
-	static GameObject Champion(string name, int id)
+	static GameObject Champion(string name, int id, params Type[] more)
 	{
-		GameObject champion = Prefab(name, typeof(HeroScript));
+		GameObject champion = Prefab(name, more.Prepend(typeof(HeroScript)).ToArray());
 		champion.GetComponent<HeroScript>().myID = id;
 		return champion;
 	}

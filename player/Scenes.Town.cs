@@ -39,7 +39,6 @@ public static partial class Scenes
 		Obj("Torch Light", typeof(DestroyLight), typeof(ShadowScript), typeof(FlickerScript)).GetComponent<Light>();
 		Obj("Banner", typeof(DecorScript));
 		Obj("Crystal", typeof(HoverItemScript));
-		Obj("Magnus Swarm", typeof(MagnusSwarmScript));
 		Obj("Villager", typeof(AnimScript));
 		Obj("Pine", typeof(BoreanPineScript));
 		Obj("Fern", typeof(FernScript));

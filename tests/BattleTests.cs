@@ -209,18 +209,18 @@ public class RoundTests
 		Battle.Skirmish(game, ".: Mauler", ".: Mauler", ".: Scout", "Battle Pace");
 		string shown = game.Run("click Fight!", "frames 760");
 		Assert.False(game.Get("BattleScript.startFight"));
-		Assert.Contains("Box \".:OUR STUBBORN FOE REMAINS!:.", shown);
-		game.Run("click Stuck");
-		Assert.True(game.Get("BattleScript.startFight"));
-		Assert.Equal(2, game.Get("BattleScript.currentRound"));
-
-		shown = game.Run("frames 760");
 		Assert.Contains("Box \".:YOUR ARMY AWAITS ORDERS:.", shown);
 		Assert.Equal(-1, game.Get("BattleScript.BattlePosition"));
 		game.Run("click " + Battle.After(shown, "YOUR ARMY AWAITS ORDERS", "Button \"Charge!\""));
 		Assert.Equal(0, game.Get("BattleScript.BattlePosition"));
 		Assert.Equal(1, game.Get("BattleScript.PlayerScore"));
 		Assert.True(game.Get("BattleScript.turtleZeal"));
+		Assert.Equal(2, game.Get("BattleScript.currentRound"));
+
+		game.Run("frames 760");
+		Assert.False(game.Get("BattleScript.startFight"));
+		game.Run("click Stuck");
+		Assert.True(game.Get("BattleScript.startFight"));
 		Assert.Equal(3, game.Get("BattleScript.currentRound"));
 	}
 
@@ -228,9 +228,9 @@ public class RoundTests
 	public void WithdrawLosesTheBattleAndTheWounded()
 	{
 		using Game game = new Game();
-		Battle.Skirmish(game, ".: Peasant", ".: Mauler", ".: Mauler", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
+		Battle.Skirmish(game, ".: Peasant", ".: Hastati", ".: Hastati", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
 		string shown = game.Run("click Fight!", "frames 760");
-		int peasant = game.Get("BattleScript.Army1")[1], mauler = game.Get("BattleScript.Army1")[2];
+		int peasant = game.Get("BattleScript.Army1")[1], hastati = game.Get("BattleScript.Army1")[2];
 		Assert.Equal(0, Units(game)[peasant, Hp]);
 		Assert.Contains("Button \"Wounded\"", game.Run("press [7]"));
 		Assert.Contains("Box \"You have been defeated...\"", game.Run("click Withdraw"));
@@ -239,7 +239,7 @@ public class RoundTests
 		shown = game.Run("click Continue");
 		Assert.Contains("log: Owls victorious, destroying turtle wounded.", shown);
 		Assert.Equal(0, Units(game)[peasant, Class]);
-		Assert.Equal(17, Units(game)[mauler, Class]);
+		Assert.Equal(15, Units(game)[hastati, Class]);
 		Assert.Contains("Button \"Lvl. 1 Peasant\"", shown);
 	}
 
@@ -264,7 +264,7 @@ public class RoundTests
 	public void VictoryWritesBackHealthRollsForTheFallenAndLevelsTheVeterans()
 	{
 		using Game game = new Game();
-		Battle.Skirmish(game, ".: Peasant", ".: Mauler", ".: Mauler", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
+		Battle.Skirmish(game, ".: Peasant", ".: Hastati", ".: Hastati", ".: Apprentice", ".: Scout", "TrebuchetButton", "TrebuchetButton", "TrebuchetButton", "Battle Pace");
 		game.Run("click Fight!", "frames 760", "click Charge!");
 		int[] army = game.Get("BattleScript.Army1");
 		int scout = game.Get("BattleScript.Army2")[1], veteran = army[2], other = army[3];
@@ -281,7 +281,7 @@ public class RoundTests
 		shown = game.Run("press space");
 		Assert.Contains("log: Turtles victorious, restoring turtle wounded.", shown);
 		Assert.Contains("scene Main Menu", shown);
-		Assert.Contains("Button \"Lvl. 1 Mauler\"", shown);
+		Assert.Contains("Button \"Lvl. 1 Hastati\"", shown);
 		Assert.Equal(otherHp, Units(game)[other, Hp]);
 		Assert.Equal(1, Units(game)[other, Level]);
 		Assert.Equal(otherExp, Units(game)[other, Exp]);
@@ -315,6 +315,34 @@ public class AbilityTests
 		Assert.Equal(1, peasant.Ammo1);
 		Assert.True(peasant.Cooldown1 > 0);
 	}
+
+	[Fact]
+	public void PikeWallStandsOnItsCasterAndCleaveWearsOffAfterThreeHits()
+	{
+		using Game game = new Game();
+		Battle.Skirmish(game, ".: Grunt", "Lvl. 1 Grunt", "Lvl. 2 Grunt", ".: Hoggva", "Lvl. 1 Hoggva", "Lvl. 2 Hoggva", ".: Scout", ".: Scout");
+		game.Run("click 2", "click Fight!", "frames 500");
+		dynamic[] slots = game.Get("BattleScript.PositionObject");
+		int grunt = Array.FindIndex(slots, o => o != null && o.name == "Grunt(Clone)"), hoggva = Array.FindIndex(slots, o => o != null && o.name == "Hoggva(Clone)");
+		string shown = game.Run("left Position " + grunt, "click Pike Wall:", "frames 2", "objects");
+		Assert.Contains("Pike Wall(Clone)", shown);
+		Assert.DoesNotContain("Exception", shown);
+		Assert.Equal(3, slots[grunt].GetComponent(game.Type("UnitScript")).myStatus[game.Get("BattleScript.a_pikewall")]);
+
+		game.Run("left Position " + hoggva, "click Cleave:");
+		int[] foe = slots[hoggva + 6].GetComponent(game.Type("UnitScript")).myStatus;
+		int cleaved = game.Get("BattleScript.a_cleaved");
+		Assert.Equal(3, foe[cleaved]);
+		// Paused, four blows on the cleaved owl: the first three meet no defense.
+		shown += game.Run("press pause");
+		for (int hit = 0; hit < 4; hit++) game.Get("BattleScript.DamageUnit", hoggva + 6, 20);
+		string[] hits = game.Run("frames 1").Split('\n').Where(l => l.Contains("hits Slot " + (hoggva + 6))).ToArray();
+		Assert.Equal(4, hits.Length);
+		Assert.All(hits.Take(3), l => Assert.Contains("is not reduced", l));
+		Assert.Contains("is reduced by", hits[3]);
+		Assert.Equal(0, foe[cleaved]);
+		Assert.DoesNotContain("Exception", shown);
+	}
 }
 
 public class OwlAbilityTests
@@ -328,6 +356,23 @@ public class OwlAbilityTests
 		Assert.Contains("casts ability 1 Slot.", Battle.Until(game, "casts ability 1 Slot.", 2000));
 		dynamic scout = Array.Find((dynamic[])game.Get("BattleScript.PositionObject"), o => o != null && o.name == "Scout(Clone)").GetComponent(game.Type("UnitScript"));
 		Assert.Equal(1, scout.Ammo1);
+	}
+
+	[Fact]
+	public void AtIntensePaceAPumpkinStunEndsAndTheOwlsStillCast()
+	{
+		using Game game = new Game();
+		game.Get("WorldMapClick.RID")[0] = 10; // Pumpkins packed for the army
+		Battle.Skirmish(game, ".: Peasant", ".: Scout", "Lvl. 1 Scout", "Lvl. 2 Scout", "Battle Pace");
+		Assert.Equal(125, game.Get("WorldStats.BattlePace"));
+		game.Run("click 2", "click Fight!", "click 30 Damage & Stun for all enemies.");
+		int[] status = Array.Find((dynamic[])game.Get("BattleScript.PositionObject"), o => o != null && o.name == "Scout(Clone)").GetComponent(game.Type("UnitScript")).myStatus;
+		int stun = game.Get("BattleScript.a_stun");
+		Assert.Equal(1, status[stun]);
+		string shown = "";
+		for (int f = 0; f < 1000 && status[stun] > 0; f += 10) shown += game.Run("frames 10");
+		Assert.Equal(0, status[stun]);
+		Assert.Contains("casts ability 1 Slot.", shown + Battle.Until(game, "casts ability 1 Slot.", 2000));
 	}
 }
 

@@ -15,4 +15,21 @@ public class SceneScriptTests
 		Assert.Contains("scene The Town", shown);
 		Assert.DoesNotContain("Exception", shown);
 	}
+
+	[Fact]
+	public void TheBattlefieldsSunKeepsTheSkirmishTimeOfDayAndMagnusBringsHisSwarm()
+	{
+		using Game game = new Game();
+		string shown = game.Run("frames 800", "click Start New Game", "click Skirmish Mode", "click .: Peasant", "click .: Scout", "click Time of Day", "click Time of Day", "click Time of Day");
+		Assert.Contains("Button \"Time of Day: Night\"", shown);
+		game.Run("click " + Battle.After(shown, "Label \"No Hero\"", "(TNext)"));
+		Assert.Contains("Button \"Magnus\"", game.Run("click " + Battle.After(game.Shown, "Button \"Valbjorn\"", "(TNext)")));
+		game.Run("click Fight!", "click Magnus", "click Fight!");
+		Assert.True(game.Get("DayScript.Night"));
+		Battle.Until(game, "never", 300);
+		dynamic magnus = game.Get("BattleScript.HeroObject");
+		while (game.Get("BattleScript.SwarmAttack") != 1) game.Run("frames 10");
+		game.Run("frames 1");
+		Assert.Equal(200f, magnus.particleEmitter.maxEmission);
+	}
 }

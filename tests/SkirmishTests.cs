@@ -36,4 +36,17 @@ public class SkirmishTests
 		Assert.Contains("Button \"Fight!\" [Enter battle between current armies.]", shown);
 		Assert.Single(shown.Split('\n'), line => line.Contains(" World (") && line.Contains("WorldStats"));
 	}
+
+	[Fact]
+	public void ACardLevelsDownWithTheRightButtonAndAnArmyClearedByLowerFundsStartsAgainAtLevelOne()
+	{
+		using Game game = new Game();
+		game.Run("frames 800", "click Start New Game", "click Skirmish Mode", "click .: Peasant", "click Lvl. 1 Peasant", "click Lvl. 2 Peasant");
+		Assert.Contains("Button \"Lvl. 2 Peasant\"", game.Run("rclick Lvl. 3 Peasant"));
+		// Limited resources of 2000, lowered below the army's cost: the army is cleared.
+		game.Run("click Lvl. 2 Peasant", "click Unlimited Resources", "hold left shift", "click Decrease", "click Decrease", "release left shift", "click Increase");
+		string shown = game.Run("click .: Peasant");
+		Assert.Contains("Button \"Lvl. 1 Peasant\"", shown);
+		Assert.Contains("Label \"30\"", shown);
+	}
 }

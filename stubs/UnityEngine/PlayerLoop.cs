@@ -217,12 +217,12 @@ namespace UnityEngine
 		public static void PressKey(string key) { keysDown.Add(key); keysUp.Add(key); }
 		public static void HoldKey(string key) { keysDown.Add(key); keysHeld.Add(key); }
 		public static void ReleaseKey(string key) { keysHeld.Remove(key); keysUp.Add(key); }
-		public static void ClickGUI(Rect r)
+		public static void ClickGUI(Rect r, int button = 0)
 		{
 			hover = null;
 			mousePosition = new Vector3(r.x + r.width / 2, Screen.height - (r.y + r.height / 2), 0);
 			clickPending = true;
-			mouseDown = 0;
+			mouseDown = button;
 		}
 		public static void Slide(Rect r, float value) { slideRect = r; slideValue = value; }
 		public static void PointAt(GameObject go)

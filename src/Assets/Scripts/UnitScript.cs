@@ -246,7 +246,7 @@ public class UnitScript : MonoBehaviour
                 }
                 else
                 {
-                    stunTime -= Time.deltaTime * (WorldStats.BattlePace / 250);
+                    stunTime -= Time.deltaTime * (WorldStats.BattlePace / 250f);
                     if (stunTime <= 0)
                         myStatus[BattleScript.a_stun] = myStatus[BattleScript.a_stun] - 1;
                 }

@@ -771,9 +771,11 @@ public class TitleScreenScript : MonoBehaviour {
 						}
 						if(Deploy1 < 0){
 							army1.Clear();
+							level1.Clear();
 						}
 						if(Deploy2 < 0){
 							army2.Clear();
+							level2.Clear();
 						}
 						calculateFunds();
 						}
@@ -959,6 +961,7 @@ public class TitleScreenScript : MonoBehaviour {
 							Deploy2 -= 1000;
 						if(Deploy2 < 0){
 							army2.Clear();
+							level2.Clear();
 						}
 						calculateFunds();
 						}
@@ -968,6 +971,7 @@ public class TitleScreenScript : MonoBehaviour {
 							Deploy2 -= 100;
 						if(Deploy2 < 0){
 							army2.Clear();
+							level2.Clear();
 						}
 						calculateFunds();
 						}
@@ -1300,9 +1304,11 @@ public class TitleScreenScript : MonoBehaviour {
 					calculateFunds();
 					if(Deploy1 < 0){
 						army1.Clear();
+						level1.Clear();
 					}
 					if(Deploy2 < 0){
 						army2.Clear();
+						level2.Clear();
 					}
 					
 					calculateFunds();

@@ -141,6 +141,8 @@ public partial class BattleScript : UnityEngine.MonoBehaviour
             g_boneWall--;
         if (((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_skirmish] > 0)
             ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_skirmish] = ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_skirmish] - 1;
+        if (((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_cleaved] > 0)
+            ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_cleaved] = ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_cleaved] - 1;
         if (((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_arcaneTorrent] > 0)
             ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_arcaneTorrent] = ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_arcaneTorrent] - 1;
         if (((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).myStatus[a_meleeStance] > 0)

@@ -247,13 +247,13 @@ public partial class BattleScript : MonoBehaviour
 				CurrentTime = (float)(CurrentTime + Time.deltaTime);
 				if (g_interference <= 0) {
 					if (WorldStats.BattleDiff == 1) {
-						abilityTime = (float)(abilityTime + Time.deltaTime * 0.5f * (WorldStats.BattlePace / 250));
+						abilityTime = (float)(abilityTime + Time.deltaTime * 0.5f * (WorldStats.BattlePace / 250f));
 					}
 					if (WorldStats.BattleDiff == 2) {
-						abilityTime = (float)(abilityTime + Time.deltaTime * (WorldStats.BattlePace / 250));
+						abilityTime = (float)(abilityTime + Time.deltaTime * (WorldStats.BattlePace / 250f));
 					}
 					if (WorldStats.BattleDiff == 3) {
-						abilityTime = (float)(abilityTime + Time.deltaTime * 2 * (WorldStats.BattlePace / 250));
+						abilityTime = (float)(abilityTime + Time.deltaTime * 2 * (WorldStats.BattlePace / 250f));
 					}
 				}
 				secTime = (float)(secTime + Time.deltaTime);
