@@ -31,7 +31,10 @@ public class TownTests
 	public void AnEmptySlotTakesABuildingThatContinueRaisesAndDemolishRefundsHalf()
 	{
 		using Game game = Campaign();
-		game.Run("click TClose", "left Slot 1");
+		game.Run("click TClose", "left Slot 30"); // a tower slot offers tier 1 only, as the building slots do
+		Assert.Contains("[~Guard Tower~", game.Shown);
+		Assert.DoesNotContain("~Upgrade~", game.Shown);
+		game.Run("left Slot 1");
 		Assert.Contains("[~Longhouse~\\n Costs:\\n 150 Lumber\\n 100 Hours] (Blue_Highlight)", game.Shown);
 		Assert.Contains("Box \"Need 300 Stone. \"", game.Run("click ~Siegeworks"));
 		Assert.Equal(500, game.Get("WorldStats.RLumber"));
@@ -47,7 +50,7 @@ public class TownTests
 		Assert.Equal(0, game.Get("WorldStats.StructureProgress")[1]);
 		Assert.Equal(20, game.Get("WorldStats.AP"));
 		Assert.Equal(25, game.Get("WorldStats.MaxHousing"));
-		Assert.Equal(2, game.Get("WorldStats.BuildingCount"));
+		Assert.Equal(1, game.Get("WorldStats.BuildingCount"));
 
 		game.Run("click Demolish", "click Do It");
 		Assert.Equal(425, game.Get("WorldStats.RLumber"));
@@ -76,13 +79,15 @@ public class TownTests
 	{
 		using Game game = Campaign("Cheats");
 		game.Run("click TClose", "hold left ctrl", "click Current Lumber", "click Current Stone", "click Current Iron", "click Hours of work", "release left ctrl");
-		for (int slot = 1; slot <= 7; slot++)
+		for (int slot = 1; slot <= 6; slot++)
 			game.Run("left Slot " + slot, "click ~Longhouse", "hold left ctrl", "click Continue", "release left ctrl");
+		Assert.Equal(6, game.Get("WorldStats.BuildingCount"));
 		game.Run("left Slot 1");
 		Assert.Contains("Requires Stoneborne Keep", game.Run("click Cost:"));
 		Assert.Equal(0, game.Get("WorldStats.UpgradeTime")[1]);
 
-		game.Run("left Keep", "click DarkBlue_Highlight");
+		// 6 finished buildings are enough, counted again after a trip to the map
+		game.Run("click World Map:", "frames 120", "click Enclave:", "frames 120", "left Keep", "click DarkBlue_Highlight");
 		Assert.Equal(300, game.Get("KeepScript.KeepUpgrade"));
 		game.Run("hold left ctrl", "click Spend 10 Hours", "release left ctrl");
 		Assert.Equal(2, game.Get("WorldStats.KeepLevel"));

@@ -306,7 +306,7 @@ public class KeepScript : MonoBehaviour
                         if (GUI.Button(new Rect(78 + Screen.width / 2, Screen.height - 190, 50, 50), string.Empty, (GUIStyle)"DarkBlue_Highlight"))
                         {
                             WorldStats.Error = string.Empty;
-                            if ((((WorldStats.BuildingCount > 6) && (WorldStats.RStone >= 500)) && (WorldStats.RLumber >= 200)) && (WorldStats.RMetal >= 100))
+                            if ((((WorldStats.BuildingCount >= 6) && (WorldStats.RStone >= 500)) && (WorldStats.RLumber >= 200)) && (WorldStats.RMetal >= 100))
                             {
                                 KeepScript.KeepUpgrade = 300;
                                 WorldStats.RStone -= 500;

@@ -167,7 +167,7 @@ public class StructureScript : MonoBehaviour
 				howdy = 1;
 				while (howdy < BuildingDef.Length)
 				{
-					if (BuildingDef[howdy].Icon != null && BuildingDef[howdy].MyClass == 2)
+					if (BuildingDef[howdy].Icon != null && BuildingDef[howdy].MyClass == 2 && BuildingDef[howdy].myTier == 1)
 					{
 						GUI.DrawTexture(tempRect , BuildingDef[howdy].Icon, ScaleMode.StretchToFill, true, 0);
 						if (GUI.Button(tempRect, new GUIContent(string.Empty, BuildingDef[howdy].ToolTip), "Blue_Highlight"))
@@ -409,10 +409,6 @@ public class StructureScript : MonoBehaviour
 									BuiltBuildings[WorldStats.SlotSelected].MyObj = (GameObject)Instantiate(BuildingDef[WorldStats.StructureStat[WorldStats.SlotSelected]].RefObj, BuiltBuildings[WorldStats.SlotSelected].MyPos, BuiltBuildings[WorldStats.SlotSelected].MyRot);
 									CheckBuildings();
 									CheckIncome();
-									if (WorldStats.ClassSelected == 1)
-									{
-										WorldStats.BuildingCount += 1;
-									}
 								}
 							
 							}
