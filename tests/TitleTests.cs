@@ -22,6 +22,7 @@ public class TitleTests
 		game.Run("frames 800", "click Start New Game", "click Campaign Mode", "click Cheats", "slide #20 2");
 		Assert.Contains("scene Cinematic_Intro", game.Run("click Start"));
 		Assert.Equal(5, game.Get("WorldStats.Aggression"));
+		Assert.Contains("log: 5 Tower Rate.", game.Shown);
 		Assert.True(game.Get("WorldStats.Cheats"));
 		int home = game.Get("WorldMapClick.theglenspot"), capital = game.Get("WorldMapClick.enemyCapital");
 		Assert.Equal(6, game.Get("WorldMapClick.TerrainDef")[home]);

@@ -546,6 +546,7 @@ public class TitleScreenScript : MonoBehaviour {
 					WorldStats.Aggression = 10;
 				if(AggroSlide == 2)
 					WorldStats.Aggression = 5;
+				WorldStats.TowerRate = inttemp;
 				if(ToughSlide == 0)
 					WorldStats.Difficulty = 16;
 				if(ToughSlide == 1)
