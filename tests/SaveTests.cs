@@ -3,14 +3,15 @@ using Xunit;
 
 public class SaveTests
 {
-	// What a saved game holds of the player's state: stocks, the slots' buildings, the units and the armies.
+	// What a saved game holds of the player's state: stocks, the slots' buildings, the units, the armies and the owls' barracks.
 	static object[] State(Game game)
 	{
 		return new object[] {
 			game.Get("WorldStats.RFood"), game.Get("WorldStats.RLumber"), game.Get("WorldStats.RStone"), game.Get("WorldStats.AP"),
 			((int[])game.Get("WorldStats.StructureStat")).Clone(), ((int[])game.Get("WorldStats.StructureProgress")).Clone(),
 			((int[,])game.Get("WorldMapClick.UnitList")).Clone(), ((int[,])game.Get("WorldMapClick.ArmyList")).Clone(),
-			((int[])game.Get("WorldMapClick.ArmyPos")).Clone(), game.Get("WorldMapClick.theglenspot") };
+			((int[])game.Get("WorldMapClick.ArmyPos")).Clone(), game.Get("WorldMapClick.theglenspot"),
+			((int[])game.Get("WorldMapClick.BarracksLoc")).Clone(), ((int[])game.Get("WorldMapClick.BarracksStat")).Clone() };
 	}
 
 	[Fact]

@@ -630,7 +630,7 @@ public class SaveLoadScript : MonoBehaviour
 				myData._Player.maxArmy[army] = (WorldMapClick.ArmyOP[army, 1]);
 			}
 		}
-		for (int villain = 1; villain <= 9; villain++)
+		for (int villain = 0; villain <= 9; villain++)
 		{
 			myData._Player.barloc[villain] = (WorldMapClick.BarracksLoc[villain]);
 			myData._Player.barstat[villain] = (WorldMapClick.BarracksStat[villain]);
