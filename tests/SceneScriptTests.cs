@@ -11,8 +11,12 @@ public class SceneScriptTests
 		dynamic pine = game.Get("UnityEngine.GameObject.Find", "Pine");
 		Assert.InRange((float)pine.transform.localScale.y, 0.6f, 1f);
 		Assert.Contains("Box \"Not Alex\"", game.Run("left Grave"));
-		shown += game.Run("click World Map:", "frames 300", "click Enclave:", "frames 300", "click End Day:", "frames 800");
+		shown += game.Run("click World Map:", "frames 300", "click Enclave:", "frames 300");
+		Assert.NotNull(game.Get("UnityEngine.GameObject.Find", "Halloween")); // the decorations are back on each return
+		Assert.NotNull(game.Get("UnityEngine.GameObject.Find", "Christmas"));
+		shown += game.Run("click End Day:", "frames 800");
 		Assert.Contains("scene The Town", shown);
+		Assert.NotNull(game.Get("UnityEngine.GameObject.Find", "Halloween"));
 		Assert.DoesNotContain("Exception", shown);
 	}
 }

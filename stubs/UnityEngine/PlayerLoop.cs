@@ -26,7 +26,7 @@ namespace UnityEngine
 		internal static Rect? slideRect;
 		internal static float slideValue;
 		static GameObject hover, lastHover;
-		static List<MonoBehaviour> asleep = new List<MonoBehaviour>();
+		static List<MonoBehaviour> asleep = new List<MonoBehaviour>(), loaded = new List<MonoBehaviour>();
 		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
 		public static IEnumerable<GameObject> Objects
@@ -77,7 +77,7 @@ namespace UnityEngine
 		// The engine as a new process has it: no objects, no input, no frames; PlayerPrefs read again.
 		public static void Reset()
 		{
-			objects.Clear(); doomed.Clear(); controls.Clear(); Controls.Clear(); log.Clear(); asleep.Clear();
+			objects.Clear(); doomed.Clear(); controls.Clear(); Controls.Clear(); log.Clear(); asleep.Clear(); loaded.Clear();
 			keysHeld.Clear(); keysDown.Clear(); keysUp.Clear();
 			mouseDown = -1; clickPending = false; slideRect = null; hover = lastHover = null;
 			frameCount = 0; quit = false; scene = "";
@@ -95,7 +95,7 @@ namespace UnityEngine
 			objects.RemoveAll(go => go.destroyed);
 			scene = name;
 			setup();
-			Wake();
+			loaded.AddRange(asleep); asleep.Clear(); // as Unity, the scene wakes after this frame's code
 		}
 
 		internal static GameObject Clone(GameObject original, Vector3 position, Quaternion rotation)
@@ -179,6 +179,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			asleep.AddRange(loaded); loaded.Clear();
 			Wake();
 			frameCount++;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
