@@ -27,6 +27,6 @@ public static partial class Scenes
 	static void Burned()
 	{
 		Obj("Game Over", typeof(GameOverScript));
-		Obj("Scroll", typeof(ScrollDownScript));
+		Obj("Scroll", typeof(ScrollDownScript)).transform.position = new Vector3(0, 10, 0);
 	}
 }

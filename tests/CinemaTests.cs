@@ -74,6 +74,9 @@ public class CinemaTests
 		Assert.Contains("scene Burned", burned);
 		Assert.DoesNotContain("Exception", burned);
 		Assert.Contains("Button \"Quit\"", burned);
+		float y = game.Get("UnityEngine.GameObject.Find", "Scroll").transform.position.y;
+		game.Run("frames 50");
+		Assert.True(game.Get("UnityEngine.GameObject.Find", "Scroll").transform.position.y < y); // the scroll comes down
 		Assert.Contains("log: Application quit", game.Run("click Quit"));
 		Assert.True(game.Get("UnityEngine.PlayerLoop.quit"));
 	}
