@@ -97,6 +97,7 @@ public class MapTests
 		Map.OntoTheOwls(game);
 		string shown = game.Run("click Automatically resolve");
 		Assert.Contains("scene World_Map", shown);
+		Assert.Contains("log: Owls win Round #1.", shown); // the owls dealt the most
 		Assert.Contains("log: Owls win!", shown);
 		Assert.Contains("Box \"Your forces have been defeated!\"", shown);
 		Assert.True(game.Get("WorldMapClick.AutoDefeat"));

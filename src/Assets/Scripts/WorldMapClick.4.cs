@@ -362,7 +362,7 @@ o_damage += (TileDamage[selectedtile] * Random.Range(2,4));
 		Debug.Log("Turtle Damage % Ratio = "+(t_ratio / all_ratio)+" during Round #"+auto_round+". ");
 		if ( t_ratio / all_ratio  >  .60f  ||  t_ratio / all_ratio  <  .40f ){
 		
-			if ( all_ratio / t_ratio  >  .60f ){
+			if ( t_ratio / all_ratio  >  .60f ){
 			
 				auto_balance ++ ;
 				Debug.Log ( "Turtles win Round #" + auto_round + ". " ) ;
@@ -372,7 +372,7 @@ o_damage += (TileDamage[selectedtile] * Random.Range(2,4));
 			}
 			
 		
-			if ( all_ratio / t_ratio  <  .40f ){
+			if ( t_ratio / all_ratio  <  .40f ){
 			
 				auto_balance -- ;
 				Debug.Log ( "Owls win Round #" + auto_round + ". " ) ;
