@@ -207,7 +207,7 @@ public partial class WorldMapClick : MonoBehaviour {
   }
 
   public virtual int ArmyStats(object army) {
-    totalStrength = 0;
+    totalStrength = TotalArmyPower(army);
     return totalStrength;
   }
 

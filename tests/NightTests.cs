@@ -48,6 +48,19 @@ public class NightTests
 		Assert.False(Cursed(game)(struck));
 	}
 
+	[Fact]
+	public void AHunterArmyGoesAfterATurtleArmyNearIt()
+	{
+		using Game game = Map.Campaign();
+		Map.Night(game);
+		int[] ai = Map.Ints(game, "ArmyAI"), pos = Map.Ints(game, "ArmyPos");
+		int hunter = Enumerable.Range(1, 100).First(a => ai[a] == game.Get("WorldMapClick.killGoal")), beside = pos[hunter] + 1;
+		pos[1] = beside; // Valbjorn's warband has marched beside it
+		string night = Map.Night(game);
+		Assert.Contains("log: Killer Army " + hunter + " has discovered friednly forces at tile " + beside + " and is engaging them", night);
+		Assert.Contains("Button [Automatically resolve combat between selected armies.] (AutoFight)", night);
+	}
+
 	// A tile under one of the villain towers' spells.
 	static Func<int, bool> Cursed(Game game)
 	{
