@@ -294,12 +294,12 @@ public class MapTileScript : UnityEngine.MonoBehaviour {
             Boo.Lang.Runtime.RuntimeServices.SetSlice(this.refscript, "Scouted", new object[] {
                     this.mine,
                     true});
-            Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.refscript, "Visible", new object[] {
-                            this.mine}), true);
+            Boo.Lang.Runtime.RuntimeServices.SetSlice(this.refscript, "Visible", new object[] {
+                            this.mine, true});
         }
         if ((UnityEngine.Input.GetKeyUp("v") && (WorldStats.Cheats == truthy))) {
             Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.refscript, "Villain", new object[] {
-                        1}), "Location", this.mine);
+                        1}), "Tower", this.mine);
             Boo.Lang.Runtime.RuntimeServices.SetProperty(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.refscript, "Villain", new object[] {
                         1}), "Status", 1);
         }

@@ -267,7 +267,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void CheatKeysOnATileConvertItBuildARoadRaiseOwlsAndLayASiege()
+	public void CheatKeysOnATileConvertItBuildARoadRaiseOwlsLayASiegeScoutItAndSetTheVillainThere()
 	{
 		using Game game = Map.Campaign("click Cheats");
 		Map.ToMap(game);
@@ -288,5 +288,10 @@ public class MapTests
 
 		game.Run("press z");
 		Assert.Equal(3, Map.Ints(game, "Sieged")[tile]);
+
+		game.Run("point " + Map.Tile(game, 100), "press x");
+		Assert.Contains("Label \"Craggy Peak\"", game.Run("left " + Map.Tile(game, 100), "frames 20"));
+		Assert.DoesNotContain("Exception", game.Run("press v"));
+		Assert.Equal(100, game.Get("WorldMapClick.Villain")[1].Tower);
 	}
 }
