@@ -153,6 +153,22 @@ public class MapTests
 	}
 
 	[Fact]
+	public void ARationOnItsWayToAnotherArmyCannotBeReassigned()
+	{
+		using Game game = Map.Campaign();
+		game.Get("WorldStats.StructureStat")[20] = 18; // a Tomato grown in the Granary's first plot
+		Map.ToMap(game);
+		int glen = Map.Glen(game);
+		game.Run("left " + Map.Tile(game, glen), "frames 20", "click Lvl 3   Peasant", "click +Split", "frames 20");
+		game.Run("click Warband 33", "right " + Map.Tile(game, glen + 1), "frames 20", "click Rations", "frames 20", "click Tomato");
+		Assert.Equal(2, Map.Ints(game, "RTime")[0]);
+
+		game.Run("left " + Map.Tile(game, glen + 1), "left " + Map.Tile(game, glen), "frames 20", "click Rations", "frames 20");
+		Assert.Contains("\"That ration cannot be re-assigned until it arrives at it's destination...\"", game.Run("click Tomato"));
+		Assert.Equal(33, Map.Ints(game, "RList")[0]);
+	}
+
+	[Fact]
 	public void HealingTakesItsCostAndOnlyWhereTheArmyCanRest()
 	{
 		using Game game = Map.Campaign();
