@@ -209,6 +209,8 @@ public class MapTests
 
 		game.Run("left " + Map.Tile(game, glen + 1), "frames 20", "hold left shift", "click Food", "release left shift");
 		Assert.Equal(1, Map.Ints(game, "AutoHarvest")[glen + 1]);
+		game.Run("hold left shift", "click Food", "release left shift"); // off again, though harvested today
+		Assert.Equal(0, Map.Ints(game, "AutoHarvest")[glen + 1]);
 		game.Run("click Road");
 		Assert.True(game.Get("WorldMapClick.RoadBuilt")[glen + 1]);
 		Assert.Equal(400, game.Get("WorldStats.RStone"));

@@ -1547,6 +1547,7 @@ public partial class WorldMapClick : MonoBehaviour
                   {
                     WorldStats.tired = 300;
                   }
+                }
                   if (Input.GetKey("left shift") || Input.GetKey("right shift"))
                   {
                     if (AutoHarvest[selectedtile] <= 0)
@@ -1567,7 +1568,6 @@ public partial class WorldMapClick : MonoBehaviour
                     }
                   }
                   StructureScript.CheckIncome();
-                }
               }
             }
             else
@@ -1615,6 +1615,7 @@ public partial class WorldMapClick : MonoBehaviour
                   {
                     WorldStats.tired = 300;
                   }
+                }
                   if (Input.GetKey("left shift") || Input.GetKey("right shift"))
                   {
                     if (AutoHarvest[selectedtile] <= 0)
@@ -1635,7 +1636,6 @@ public partial class WorldMapClick : MonoBehaviour
                     }
                   }
                   StructureScript.CheckIncome();
-                }
               }
             }
             else
@@ -1683,6 +1683,7 @@ public partial class WorldMapClick : MonoBehaviour
                   {
                     WorldStats.tired = 300;
                   }
+                }
                   if (Input.GetKey("left shift") || Input.GetKey("right shift"))
                   {
                     if (AutoHarvest[selectedtile] <= 0)
@@ -1703,7 +1704,6 @@ public partial class WorldMapClick : MonoBehaviour
                     }
                   }
                   StructureScript.CheckIncome();
-                }
               }
               if (GUI.Button(new Rect(tix + 191, tiy + 88, 50, 34), new GUIContent("Iron", "Harvest Iron. Task consumes 30 Hours. Shift-Click to toggle Auto-Harvest."), "WideFinalButton"))
               {
@@ -1721,6 +1721,7 @@ public partial class WorldMapClick : MonoBehaviour
                   {
                     WorldStats.tired = 300;
                   }
+                }
                   if (Input.GetKey("left shift") || Input.GetKey("right shift"))
                   {
                     if (AutoHarvest[selectedtile] <= 0)
@@ -1741,7 +1742,6 @@ public partial class WorldMapClick : MonoBehaviour
                     }
                   }
                   StructureScript.CheckIncome();
-                }
               }
             }
             else
@@ -1803,6 +1803,7 @@ public partial class WorldMapClick : MonoBehaviour
                   {
                     WorldStats.tired = 300;
                   }
+                }
                   if (Input.GetKey("left shift") || Input.GetKey("right shift"))
                   {
                     if (AutoHarvest[selectedtile] <= 0)
@@ -1823,7 +1824,6 @@ public partial class WorldMapClick : MonoBehaviour
                     }
                   }
                   StructureScript.CheckIncome();
-                }
               }
             }
             else
@@ -1871,6 +1871,7 @@ public partial class WorldMapClick : MonoBehaviour
                   {
                     WorldStats.tired = 300;
                   }
+                }
                   if (Input.GetKey("left shift") || Input.GetKey("right shift"))
                   {
                     if (AutoHarvest[selectedtile] <= 0)
@@ -1891,7 +1892,6 @@ public partial class WorldMapClick : MonoBehaviour
                     }
                   }
                   StructureScript.CheckIncome();
-                }
               }
             }
             else
