@@ -13,7 +13,7 @@ public static partial class Scenes
 		camera.transform.position = new Vector3(5.5f, 0, 5.5f);
 		Obj("Music", typeof(WorldMapMusic));
 		Obj("Bell", typeof(BellScript));
-		Obj("Sun", typeof(DayScript)).GetComponent<Light>();
+		Obj("Sun", typeof(DayScript)).GetComponent<DayScript>().maxIntensity = 1;
 		Obj("Commander", typeof(CommanderToken));
 	}
 

@@ -61,6 +61,20 @@ public class NightTests
 		Assert.Contains("Button [Automatically resolve combat between selected armies.] (AutoFight)", night);
 	}
 
+	[Fact]
+	public void TheNightsManaStopsAtItsMaximumAndTheMapsSunShinesAsTheTowns()
+	{
+		using Game game = Map.Campaign();
+		Map.SorcerersTower(game);
+		game.Set("WorldStats.RMagic", 100);
+		game.Set("WorldStats.Crystal1", true); // a hundred Crystal to channel, set in the mana panel
+		game.Set("WorldStats.Mana", 195);
+		float town = game.Get("UnityEngine.GameObject.Find", "Sun").light.intensity;
+		Assert.Contains("scene World_Map", game.Run("click End Day:", "frames 100"));
+		Assert.Equal(200, game.Get("WorldStats.Mana"));
+		Assert.Equal(town, game.Get("UnityEngine.GameObject.Find", "Sun").light.intensity);
+	}
+
 	// A tile under one of the villain towers' spells.
 	static Func<int, bool> Cursed(Game game)
 	{

@@ -2200,6 +2200,7 @@ public class WorldStats : MonoBehaviour {
 					
 					Channeling();
 					Mana = Mana + transmute;
+					if (Mana > MaxMana) Mana = MaxMana;
 				} else {
 					
 					if (RMagic >= 300){
