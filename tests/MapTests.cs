@@ -97,6 +97,7 @@ public class MapTests
 		Map.OntoTheOwls(game);
 		string shown = game.Run("click Automatically resolve");
 		Assert.Contains("scene World_Map", shown);
+		Assert.Contains("log: Owls win Round #1.", shown); // the owls dealt the most
 		Assert.Contains("log: Owls win!", shown);
 		Assert.Contains("Box \"Your forces have been defeated!\"", shown);
 		Assert.True(game.Get("WorldMapClick.AutoDefeat"));
@@ -152,6 +153,22 @@ public class MapTests
 	}
 
 	[Fact]
+	public void ARationOnItsWayToAnotherArmyCannotBeReassigned()
+	{
+		using Game game = Map.Campaign();
+		game.Get("WorldStats.StructureStat")[20] = 18; // a Tomato grown in the Granary's first plot
+		Map.ToMap(game);
+		int glen = Map.Glen(game);
+		game.Run("left " + Map.Tile(game, glen), "frames 20", "click Lvl 3   Peasant", "click +Split", "frames 20");
+		game.Run("click Warband 33", "right " + Map.Tile(game, glen + 1), "frames 20", "click Rations", "frames 20", "click Tomato");
+		Assert.Equal(2, Map.Ints(game, "RTime")[0]);
+
+		game.Run("left " + Map.Tile(game, glen + 1), "left " + Map.Tile(game, glen), "frames 20", "click Rations", "frames 20");
+		Assert.Contains("\"That ration cannot be re-assigned until it arrives at it's destination...\"", game.Run("click Tomato"));
+		Assert.Equal(33, Map.Ints(game, "RList")[0]);
+	}
+
+	[Fact]
 	public void HealingTakesItsCostAndOnlyWhereTheArmyCanRest()
 	{
 		using Game game = Map.Campaign();
@@ -192,6 +209,8 @@ public class MapTests
 
 		game.Run("left " + Map.Tile(game, glen + 1), "frames 20", "hold left shift", "click Food", "release left shift");
 		Assert.Equal(1, Map.Ints(game, "AutoHarvest")[glen + 1]);
+		game.Run("hold left shift", "click Food", "release left shift"); // off again, though harvested today
+		Assert.Equal(0, Map.Ints(game, "AutoHarvest")[glen + 1]);
 		game.Run("click Road");
 		Assert.True(game.Get("WorldMapClick.RoadBuilt")[glen + 1]);
 		Assert.Equal(400, game.Get("WorldStats.RStone"));
@@ -266,7 +285,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void CheatKeysOnATileConvertItBuildARoadRaiseOwlsAndLayASiege()
+	public void CheatKeysOnATileConvertItBuildARoadRaiseOwlsLayASiegeScoutItAndSetTheVillainThere()
 	{
 		using Game game = Map.Campaign("click Cheats");
 		Map.ToMap(game);
@@ -287,5 +306,10 @@ public class MapTests
 
 		game.Run("press z");
 		Assert.Equal(3, Map.Ints(game, "Sieged")[tile]);
+
+		game.Run("point " + Map.Tile(game, 100), "press x");
+		Assert.Contains("Label \"Craggy Peak\"", game.Run("left " + Map.Tile(game, 100), "frames 20"));
+		Assert.DoesNotContain("Exception", game.Run("press v"));
+		Assert.Equal(100, game.Get("WorldMapClick.Villain")[1].Tower);
 	}
 }

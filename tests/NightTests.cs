@@ -48,6 +48,33 @@ public class NightTests
 		Assert.False(Cursed(game)(struck));
 	}
 
+	[Fact]
+	public void AHunterArmyGoesAfterATurtleArmyNearIt()
+	{
+		using Game game = Map.Campaign();
+		Map.Night(game);
+		int[] ai = Map.Ints(game, "ArmyAI"), pos = Map.Ints(game, "ArmyPos");
+		int hunter = Enumerable.Range(1, 100).First(a => ai[a] == game.Get("WorldMapClick.killGoal")), beside = pos[hunter] + 1;
+		pos[1] = beside; // Valbjorn's warband has marched beside it
+		string night = Map.Night(game);
+		Assert.Contains("log: Killer Army " + hunter + " has discovered friednly forces at tile " + beside + " and is engaging them", night);
+		Assert.Contains("Button [Automatically resolve combat between selected armies.] (AutoFight)", night);
+	}
+
+	[Fact]
+	public void TheNightsManaStopsAtItsMaximumAndTheMapsSunShinesAsTheTowns()
+	{
+		using Game game = Map.Campaign();
+		Map.SorcerersTower(game);
+		game.Set("WorldStats.RMagic", 100);
+		game.Set("WorldStats.Crystal1", true); // a hundred Crystal to channel, set in the mana panel
+		game.Set("WorldStats.Mana", 195);
+		float town = game.Get("UnityEngine.GameObject.Find", "Sun").light.intensity;
+		Assert.Contains("scene World_Map", game.Run("click End Day:", "frames 100"));
+		Assert.Equal(200, game.Get("WorldStats.Mana"));
+		Assert.Equal(town, game.Get("UnityEngine.GameObject.Find", "Sun").light.intensity);
+	}
+
 	// A tile under one of the villain towers' spells.
 	static Func<int, bool> Cursed(Game game)
 	{
