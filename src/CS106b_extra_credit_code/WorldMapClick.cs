@@ -657,7 +657,7 @@ public partial class WorldMapClick : MonoBehaviour
                     WorldStats.s_click.audio.Play();
                   }
                 }
-                else if (RTime[m - 20] <= 0 || RList[m - 20] == a_sel)
+                else if (RTime[m - 20] <= 0)
                 {
                   tempBool = false;
                   for (var p = 1; p < 10; p++)
