@@ -9,6 +9,7 @@ public class SmolderingWeapons : MonoBehaviour
     public float count;
     public int target;
     public int damage;
+    private float interval;
 
     public SmolderingWeapons()
     {
@@ -20,6 +21,7 @@ public class SmolderingWeapons : MonoBehaviour
     {
         this.transform.parent = BattleScript.PositionObject[target].transform;
         this.transform.localPosition = Vector3.zero;
+        this.interval = this.count;
     }
 
     public virtual void FixedUpdate()
@@ -30,6 +32,7 @@ public class SmolderingWeapons : MonoBehaviour
             if ((count <= 0))
             {
                 ticks--;
+                count += interval;
                 BattleScript.DamageUnit(target, damage);
             }
         }
