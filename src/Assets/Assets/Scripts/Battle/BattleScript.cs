@@ -693,6 +693,8 @@ public partial class BattleScript : MonoBehaviour {
 			if(HeroTarget > 0 && ((HeroScript)HeroObject.GetComponent(typeof(HeroScript))).myStatus[a_stun] <= 0 && PositionObject[HeroTarget]!=null)
 			{
 				Debug.Log("Hero is attacking Unit at Formation #"+HeroTarget+". "+SM());
+				Vector3 targetPos = PositionObject[HeroTarget].transform.position;
+				Quaternion targetRot = PositionObject[HeroTarget].transform.rotation;
 				DamageUnit(HeroTarget,tempInt);
 				WorldMapClick.Hero[CurrentHero].EXP = WorldMapClick.Hero[CurrentHero].EXP + 10;
 
@@ -707,8 +709,8 @@ public partial class BattleScript : MonoBehaviour {
 				}
 				if(CurrentHero==4)
 				{
-					Instantiate(ArchimedesBlast, PositionObject[HeroTarget].transform.position, PositionObject[HeroTarget].transform.rotation);
-					Instantiate(s_ArchAttack, PositionObject[HeroTarget].transform.position, PositionObject[HeroTarget].transform.rotation);
+					Instantiate(ArchimedesBlast, targetPos, targetRot);
+					Instantiate(s_ArchAttack, targetPos, targetRot);
 				}
 				else
 					Instantiate(s_heroSlash, HeroObject.transform.position, new Quaternion(0,0,0,1));
