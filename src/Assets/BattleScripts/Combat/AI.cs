@@ -91,7 +91,7 @@ public partial class WorldMapClick : MonoBehaviour {
 					if(ArmyStrength(army)<ArmyOP[army,maxOP]){
 						tempBool=false;
 						for(a=0;a<10;a++){	if(BarracksStat[a]>0 && ArmyPos[army]==BarracksLoc[a]){	tempBool=true;	}	}
-						if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison!=null){
+						if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison[ArmyPos[army]]){
 							armyDest=0;
 							Debug.Log("Army "+army+" is gathering it's strength on tile "+ArmyPos[army]+". "+SM());
 						}
@@ -215,7 +215,7 @@ public partial class WorldMapClick : MonoBehaviour {
 					if(ArmyStrength(army)<ArmyOP[army,maxOP]){
 						tempBool=false;
 						for(a=0;a<10;a++){	if(BarracksStat[a]>0 && ArmyPos[army]==BarracksLoc[a]){	tempBool=true;	}	}
-						if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison!=null){
+						if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison[ArmyPos[army]]){
 							armyDest=0;
 							Debug.Log("Army "+army+" is gathering it's strength at tile "+ArmyPos[army]+". "+SM());
 						}
@@ -375,7 +375,7 @@ public partial class WorldMapClick : MonoBehaviour {
 				if(ArmyStrength(army)<ArmyOP[army,maxOP]){
 					tempBool=false;
 					for(a=0;a<10;a++){	if(BarracksStat[a]>0 && ArmyPos[army]==BarracksLoc[a]){	tempBool=true;	}	}
-					if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison!=null){
+					if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison[ArmyPos[army]]){
 						armyDest=0;
 						Debug.Log("Army "+army+" is gathering it's strength at tile "+ArmyPos[army]+". "+SM());
 					}
@@ -462,7 +462,7 @@ public partial class WorldMapClick : MonoBehaviour {
 				if(ArmyStrength(army)<ArmyOP[army,maxOP]){
 					tempBool=false;
 					for(a=0;a<10;a++){	if(BarracksStat[a]>0 && ArmyPos[army]==BarracksLoc[a]){	tempBool=true;	}	}
-					if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison!=null){	armyDest=0;	}
+					if(tempBool==true || TowerStat[ArmyPos[army]]>0 || TileGarrison[ArmyPos[army]]){	armyDest=0;	}
 				}
 				
 				if(armyDest!=0){
