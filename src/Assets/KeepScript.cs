@@ -93,7 +93,7 @@ public class KeepScript : MonoBehaviour
     [NonSerialized]
     public static int Flash;
     [NonSerialized]
-    public static bool[] sb = new bool[100];
+    public static bool[] sb = new bool[101];
     [NonSerialized]
     public static int[] AllTroops = new int[101];
     [NonSerialized]
