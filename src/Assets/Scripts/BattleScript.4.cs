@@ -152,7 +152,7 @@ public partial class BattleScript : MonoBehaviour
 				if ((PositionObject[i] != null) && PositionObject[i].GetComponent<UnitScript>().Ranged) BonusAttack[i] = BonusAttack[i] - af * 0.25f;
 			if (WorldMapClick.Celestial_Tears[Battleground])
 			{
-				for (int m=1; m<7; ++m) HealPosition[m] = HealPosition[m] + 15;
+				HealPosition[i] = HealPosition[i] + 15;
 			}
 
 			if (WorldMapClick.HasGoodie[1] && PositionObject[i] != null)
@@ -270,7 +270,7 @@ public partial class BattleScript : MonoBehaviour
 		for (m=7; m<13; ++m)
 		{
 			tempBool = true;
-			if ((PositionObject[m] != null) && (PositionObject[m].GetComponent<UnitScript>().Stamina >= (WorldMapClick.UnitList[PositionObject[m].GetComponent<UnitScript>().myEntry,(int)(u_mstm * 0.4f)])) && (PositionObject[m].GetComponent<UnitScript>().myLevel >= 3))
+			if ((PositionObject[m] != null) && (PositionObject[m].GetComponent<UnitScript>().Stamina >= (WorldMapClick.UnitList[PositionObject[m].GetComponent<UnitScript>().myEntry,u_mstm] * 0.4f)) && (PositionObject[m].GetComponent<UnitScript>().myLevel >= 3))
 			{
 				tempArray.Add(m);
 				Debug.Log("Unit " + m + " is preparing to cast..." + UnityEngine.Random.Range(0,100000));
