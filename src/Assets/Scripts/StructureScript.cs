@@ -1403,22 +1403,22 @@ public class StructureScript : MonoBehaviour
 		if (WorldStats.KeepLevel == 1)
 		{
 			WorldStats.MaxHousing = 20;
-			WorldStats.ResearchRate = 2;
+			WorldStats.ResearchRate += 2;
 		}
 		if (WorldStats.KeepLevel == 2)
 		{
 			WorldStats.MaxHousing = 30;
-			WorldStats.ResearchRate = 4;
+			WorldStats.ResearchRate += 4;
 		}
 		if (WorldStats.KeepLevel == 3)
 		{
 			WorldStats.MaxHousing = 40;
-			WorldStats.ResearchRate = 6;
+			WorldStats.ResearchRate += 6;
 		}
 		if (WorldStats.KeepLevel == 4)
 		{
 			WorldStats.MaxHousing = 50;	
-			WorldStats.ResearchRate = 8;
+			WorldStats.ResearchRate += 8;
 		}
 		
 		// ------------------------------ Building Visuals & Bonus Checks
@@ -2137,6 +2137,11 @@ public class StructureScript : MonoBehaviour
 		b=1;
 		while (b < BuiltBuildings.Length)
 		{
+			if (WorldStats.StructureProgress[b] != 0)
+			{
+				b+=1;
+				continue;
+			}
 			if (WorldStats.StructureStat[b] == 11)
 			{
 				WorldStats.IncLumber += WorldStats.IncLumber/10;
