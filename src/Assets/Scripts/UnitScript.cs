@@ -179,7 +179,7 @@ public class UnitScript : MonoBehaviour
             BattleScript.UnitFormation[Station] = WorldMapClick.UnitList[myEntry, u_class];
             BattleScript.HealthFormation[Station] = HP;
             BattleScript.Ammo1Position[Station] = Ammo1;
-            BattleScript.Ammo1Position[Station] = Ammo2;
+            BattleScript.Ammo2Position[Station] = Ammo2;
             BattleScript.OneCooldown[Station] = Cooldown1;
             BattleScript.TwoCooldown[Station] = Cooldown2;
             BattleScript.OneCast[Station] = Cast1;
@@ -216,9 +216,9 @@ public class UnitScript : MonoBehaviour
                         {
                             if (Stamina > 0)
                             {
-                                if (Faltering == 0)
+                                if (Faltering <= 0)
                                 {
-                                    if (Zealous == 0)
+                                    if (Zealous <= 0)
                                         attackTime -= Time.deltaTime * 5;
                                     else
                                         attackTime -= Time.deltaTime * 7.5f;
@@ -226,9 +226,9 @@ public class UnitScript : MonoBehaviour
                                 else
                                     attackTime -= Time.deltaTime * 3;
                             }
-                            else if (Faltering == 0)
+                            else if (Faltering <= 0)
                             {
-                                if (Zealous == 0)
+                                if (Zealous <= 0)
                                     attackTime -= Time.deltaTime * 3;
                                 else
                                     attackTime -= Time.deltaTime * 4.5f;
