@@ -43,7 +43,7 @@ if ( MAura [ a ] == null ){
 ;
 }	
 	} else {
-	 if ( WorldStats.SorcererLevel >= System.Convert.ToDouble ( power ) ){
+	 if ( WorldStats.SorcererLevel >= System.Convert.ToDouble ( power ) && MAura [ a ] == null ){
      MAura[a] = (Instantiate(MagicAura,TilePosition[a],Quaternion.identity) as GameObject);
 	}
 
@@ -627,7 +627,7 @@ Instantiate ( WorldStats.SpellEffect [ 25 ] ,  TilePosition [ tile ] ,  Quaterni
 		
 		if ( System.Convert.ToInt32 ( SpellsUsed [ b ] )  >  0 ){
 		
-			int g = 0;while ( g  <  SpellsUsed.length ) { 
+			int g = 0;while ( System.Convert.ToInt32 ( SpellsUsed [ b ] )  >  0 ) { 
 			towerCast  =  System.Convert.ToInt32 ( spellTargets [ Random.Range ( 0 , spellTargets.length ) ] ) ;
 				SpellsUsed [ b ] = System.Convert.ToInt32 ( SpellsUsed [ b ] ) - 1 ;
 			
