@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class WorldMapClick : MonoBehaviour {
 
+	private bool selClearKeyWasHeld;
+
 	public virtual void NewMap () {
 		int tile = 1;
 		for (int i = 1; i <= 100; i += 1) {
@@ -224,7 +226,9 @@ public partial class WorldMapClick : MonoBehaviour {
 			gsy = (int)Mathf.MoveTowards(gsy, -401, 15);
 			gsx = 299 + Screen.width / 2;
 		}
-		if (Input.GetKeyUp("backspace") || Input.GetKeyUp("return") || Input.GetKeyUp("enter")) { uni_sel.Clear(); arm_sel.Clear(); u_sel = 0; a_sel = 0;}
+		bool selClearKeyHeld = Input.GetKey("backspace") || Input.GetKey("return") || Input.GetKey("enter");
+		if (Input.GetKeyUp("backspace") || Input.GetKeyUp("return") || Input.GetKeyUp("enter") || (selClearKeyWasHeld && !selClearKeyHeld)) { uni_sel.Clear(); arm_sel.Clear(); u_sel = 0; a_sel = 0;}
+		selClearKeyWasHeld = selClearKeyHeld;
 		if (TileZoom > 0) {
 			TileZoom--;
 			if (TileZoom == 200) {
