@@ -40,8 +40,8 @@ public class WitchFlyScript : MonoBehaviour {
 		
 		
 		if (Nocturnal){
-			if (DayScript.CurrentTime >= 75 || DayScript.CurrentTime <= 15){
-				if (transform.position.y < 50){
+			if (!(DayScript.CurrentTime >= 75 || DayScript.CurrentTime <= 15)){
+				if (transform.position.y < myHeight+50){
 					transform.position = new Vector3(transform.position.x,transform.position.y+0.05f, transform.position.z);
 				}
 			}else{
@@ -52,11 +52,11 @@ public class WitchFlyScript : MonoBehaviour {
 		}
 		if (!Nocturnal){
 			if (DayScript.CurrentTime >= 75 || DayScript.CurrentTime <= 15){
-				if (transform.position.y < myHeight){
+				if (transform.position.y < myHeight+50){
 					transform.position = new Vector3(transform.position.x,transform.position.y+0.05f, transform.position.z);
 				}
 			}else{
-				if (transform.position.y > -10){
+				if (transform.position.y > myHeight){
 					transform.position = new Vector3(transform.position.x,transform.position.y-0.05f, transform.position.z);
 				}
 			}
