@@ -7,7 +7,7 @@ public class e : MonoBehaviour {
 	public static float speed;
 	
 	public override void FixedUpdate () {
-		speed = Time.fixedDeltaTime * scrollSpeed;
+		speed += Time.fixedDeltaTime * scrollSpeed;
 		
 		renderer.material.SetTextureOffset ("_MainTex", new Vector2(speed, speed));
 	}
