@@ -442,9 +442,21 @@ public partial class WorldMapClick : MonoBehaviour
                             {
 
                             }
-                            else
+                            else if (j1 == 1)
                             {
-                                tempArray.Add(l);
+                                tempBool = true;
+                                for (int g = 1; g < 100; g++)
+                                {
+                                    if (Goal[g] == l && GoalType[g] == siegeGoal)
+                                    {
+                                        tempBool = false;
+                                    }
+                                }
+
+                                if (tempBool)
+                                {
+                                    tempArray.Add(l);
+                                }
                             }
                         }
                         else
@@ -495,13 +507,15 @@ public partial class WorldMapClick : MonoBehaviour
         {
             if (TerrainStat[m] == 2)
             {
+                bool hasRav = false;
                 for (j1 = 1; j1 < 100; j1++)
                 {
                     if (Goal[j1] == m && GoalType[j1] == ravGoal)
                     {
                         AllRavGoals++;
+                        hasRav = true;
                     }
-                    else
+                    else if (j1 == 99 && !hasRav)
                     {
                         tempArray.Add(m);
                     }
@@ -579,6 +593,7 @@ public partial class WorldMapClick : MonoBehaviour
                     AddAIUnits(i, ArmyPos[i]);
                     HealAIArmy(i);
                     UnityEngine.Debug.Log("Class " + ArmyAI[i] + " Army reveives additional units at tile " + ArmyPos[i] + " " + UnityEngine.Random.Range(0, 99999));
+                    break;
                 }
             }
             if (ArmyPos[i] != 0 && ArmyFaction[i] == 1)
@@ -633,17 +648,13 @@ public partial class WorldMapClick : MonoBehaviour
                                 if (!BarracksActed[j] && !TileGarrison[BarracksLoc[j]])
                                 {
                                     closeBarracks = j;
-                                    BarracksActed[j] = true;
-                                    break;
                                 }
                             }
                             else
                             {
-                                if (Vector3.Distance(TilePosition[closeBarracks], TilePosition[Goal[i]]) > Vector3.Distance(TilePosition[BarracksLoc[j]], TilePosition[Goal[i]]) && !BarracksActed[j] && !TileGarrison[BarracksLoc[j]])
+                                if (Vector3.Distance(TilePosition[BarracksLoc[closeBarracks]], TilePosition[Goal[i]]) > Vector3.Distance(TilePosition[BarracksLoc[j]], TilePosition[Goal[i]]) && !BarracksActed[j] && !TileGarrison[BarracksLoc[j]])
                                 {
                                     closeBarracks = j;
-                                    BarracksActed[j] = true;
-                                    break;
                                 }
                             }
                         }
@@ -653,6 +664,7 @@ public partial class WorldMapClick : MonoBehaviour
 
                     if (closeBarracks > -1)
                     {
+                        BarracksActed[closeBarracks] = true;
                         CreateAIArmy(BarracksLoc[closeBarracks], i);
                         GoalArmies[i] = GoalArmies[i] + 1;
                     }
