@@ -26,6 +26,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return 0.02f; } }
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float time { get { return PlayerLoop.frameCount * 0.02f; } }
+		public static int frameCount { get { return PlayerLoop.frameCount; } }
 	}
 
 	public static class Random

@@ -96,6 +96,8 @@ public class c : MonoBehaviour
 	[NonSerialized]
 	public static bool demolishing;
 
+	private static int lastToggleFrame = -1;
+
 	public GameObject WildLife;
 
 	public virtual void Awake()
@@ -131,8 +133,9 @@ public class c : MonoBehaviour
 		{
 			myAlpha -= 0.1f;
 		}
-		if (Input.GetKeyUp("space"))
+		if (Input.GetKeyUp("space") && Time.frameCount != lastToggleFrame)
 		{
+			lastToggleFrame = Time.frameCount;
 			if (WorldStats.buildView)
 			{
 				WorldStats.buildView = false;
