@@ -1527,7 +1527,7 @@ public partial class WorldMapClick : MonoBehaviour
               WorldStats.s_click.audio.Play();
             }
           }
-          if (TerrainDef[selectedtile] == 0)
+          if (TerrainDef[selectedtile] == 0 && (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0)
             {
@@ -1595,7 +1595,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Barren Desert", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[1]);
           }
-          if (TerrainDef[selectedtile] == 1)
+          if (TerrainDef[selectedtile] == 1 && (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0)
             {
@@ -1663,7 +1663,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Haunted Forest", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[3]);
           }
-          if (TerrainDef[selectedtile] == 2)
+          if (TerrainDef[selectedtile] == 2 && (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0)
             {
@@ -1783,7 +1783,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Craggy Peak", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[5]);
           }
-          if (TerrainDef[selectedtile] == 4)
+          if (TerrainDef[selectedtile] == 4 && (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0)
             {
@@ -1851,7 +1851,7 @@ public partial class WorldMapClick : MonoBehaviour
             GUI.Label(new Rect(tix + 40, tiy + 17, 176, 34), "Blighted Crystals", "White Text");
             GUI.DrawTexture(new Rect(tix + 24, tiy + 67, 110, 140), tIcon[9]);
           }
-          if (TerrainDef[selectedtile] == 3)
+          if (TerrainDef[selectedtile] == 3 && (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0))
           {
             if (TerrainStat[selectedtile] == 2 || Purifying[selectedtile] > 0)
             {
