@@ -25,6 +25,9 @@ public class AutoTextScript : MonoBehaviour {
 		Text = PubText;
 		SoundText = PubSoundText;
 		textSpeed = 1;
+		myLength = 0;
+		PrintText = "";
+		play = false;
 		guiskin = WorldStats.guiskin;
 	}
 	
