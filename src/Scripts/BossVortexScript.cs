@@ -20,6 +20,7 @@ public class BossVortexScript : MonoBehaviour {
    public GameObject Burst2;
    public GameObject Burst3;
    public GameObject Burst4;
+   private Single lifeDrain;
    
    public BossVortexScript (){
       this.spotY = Screen.height + 100;
@@ -29,7 +30,10 @@ public class BossVortexScript : MonoBehaviour {
       BattleScript.SelectedFormation = 0;
       if (this.myLife > 0) {
          isWinning = true;
-         this.myLife = ((int)(this.myLife - Time.fixedDeltaTime * 5.0F));
+         this.lifeDrain += Time.fixedDeltaTime * 5.0F;
+         int wholeDrain = (int)this.lifeDrain;
+         this.myLife -= wholeDrain;
+         this.lifeDrain -= wholeDrain;
       } else {
          if (this.audio.volume > 0) {
             this.audio.volume -= Time.fixedDeltaTime * 0.5F;
