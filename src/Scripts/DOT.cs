@@ -8,6 +8,12 @@ public class DOT : MonoBehaviour {
 	public int ticks;
 	public int target;
 	public bool sticky = false;
+	private float interval;
+	
+	void Start ()
+	{
+		interval = rate;
+	}
 	
 	
 	 void FixedUpdate ()
@@ -18,6 +24,7 @@ public class DOT : MonoBehaviour {
 			if(BattleScript.PositionObject[target])
 			BattleScript.DamageUnit(target,damage);
 			ticks--;
+			rate = interval;
 			if(ticks <= 0)
 			Destroy(gameObject);
 		} else { rate -= Time.fixedDeltaTime; }
