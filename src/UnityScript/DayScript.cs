@@ -173,8 +173,16 @@ public class DayScript : MonoBehaviour
 			{
 				realIntensity = maxIntensity * 0.75f;
 			}
-			APAngle = WorldStats.AP;
-			MaxAPAngle = WorldStats.MaxAP;
+			if (WorldStats.MaxAP > 0)
+			{
+				APAngle = WorldStats.AP;
+				MaxAPAngle = WorldStats.MaxAP;
+			}
+			else
+			{
+				APAngle = 1;
+				MaxAPAngle = 100;
+			}
 			DaytimeScale = APAngle / MaxAPAngle;
 			if (DaytimeScale == 0)
 			{
@@ -312,21 +320,27 @@ public class DayScript : MonoBehaviour
 					gameObject.light.color = lightColor;
 				}
 			}
-			if (nSnd)
+			if (nightSound)
 			{
-				nightSound.audio.volume = Mathf.MoveTowards(nightSound.audio.volume, WorldStats.amb_vol / 2, 0.01f);
+				if (nSnd)
+				{
+					nightSound.audio.volume = Mathf.MoveTowards(nightSound.audio.volume, WorldStats.amb_vol / 2, 0.01f);
+				}
+				else
+				{
+					nightSound.audio.volume = Mathf.MoveTowards(nightSound.audio.volume, 0, 0.01f);
+				}
 			}
-			else
+			if (daySound)
 			{
-				nightSound.audio.volume = Mathf.MoveTowards(nightSound.audio.volume, 0, 0.01f);
-			}
-			if (dSnd)
-			{
-				daySound.audio.volume = Mathf.MoveTowards(daySound.audio.volume, WorldStats.amb_vol, 0.01f);
-			}
-			else
-			{
-				daySound.audio.volume = Mathf.MoveTowards(daySound.audio.volume, 0, 0.01f);
+				if (dSnd)
+				{
+					daySound.audio.volume = Mathf.MoveTowards(daySound.audio.volume, WorldStats.amb_vol, 0.01f);
+				}
+				else
+				{
+					daySound.audio.volume = Mathf.MoveTowards(daySound.audio.volume, 0, 0.01f);
+				}
 			}
 		}
 	}
