@@ -4,6 +4,7 @@ public partial class BattleScript : MonoBehaviour
 {
 	// Note: avoid compiler warnings
 	#pragma warning disable 414, 219
+	private float g_shroudElapsed;
 	public virtual void FixedUpdate ()
 	{
 		var userequal = true;
@@ -176,7 +177,11 @@ public partial class BattleScript : MonoBehaviour
 		}
 		if (startFight == userequal && pausefight == false) {
 			if (g_shroudOfDarkness > 0) {
-				g_shroudOfDarkness = (int)(g_shroudOfDarkness - Time.deltaTime);
+				g_shroudElapsed += Time.deltaTime;
+				if (g_shroudElapsed >= 1f) {
+					g_shroudOfDarkness--;
+					g_shroudElapsed -= 1f;
+				}
 			}
 			for (int a_cool = 0; a_cool < 20; a_cool++) {
 				if (RCool[a_cool] > 0) {
