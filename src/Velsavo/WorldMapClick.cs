@@ -29,7 +29,7 @@ public partial class WorldMapClick : MonoBehaviour
 			else
 			{
 				TroopTile[(int)tile].garrison[RangedUnits[tempVar]] = tnt / 2;
-				TroopTile[(int)tile].garrison[RangedUnits[UnityEngine.Random.Range(0, 2)]] = tnt / 2;
+				TroopTile[(int)tile].garrison[RangedUnits[UnityEngine.Random.Range(0, 2)]] += tnt / 2;
 			}
 			AllEnemies -= tnt;
 			tempVar = UnityEngine.Random.Range(0, 2);
@@ -40,7 +40,7 @@ public partial class WorldMapClick : MonoBehaviour
 			else
 			{
 				TroopTile[(int)tile].garrison[MeleeUnits[tempVar]] = AllEnemies / 2;
-				TroopTile[(int)tile].garrison[MeleeUnits[UnityEngine.Random.Range(0, 2)]] = AllEnemies / 2;
+				TroopTile[(int)tile].garrison[MeleeUnits[UnityEngine.Random.Range(0, 2)]] += AllEnemies / 2;
 			}
 		}
 		else
@@ -48,6 +48,7 @@ public partial class WorldMapClick : MonoBehaviour
 			if ( TerrainStrength[(int)tile] + 1 < MeleeUnits.Length )
 			{
 				tnt = AllEnemies / 2;
+				AllEnemies -= tnt;
 				tempVar = UnityEngine.Random.Range(TerrainStrength[(int)tile] - 3, TerrainStrength[(int)tile]);
 				if ( UnityEngine.Random.Range(0, 2) == 1 )
 				{
@@ -56,12 +57,13 @@ public partial class WorldMapClick : MonoBehaviour
 				else
 				{
 					TroopTile[(int)tile].garrison[MeleeUnits[tempVar]] = AllEnemies / 2;
-					TroopTile[(int)tile].garrison[MeleeUnits[UnityEngine.Random.Range(TerrainStrength[(int)tile] - 3, TerrainStrength[(int)tile])]] = AllEnemies / 2;
+					TroopTile[(int)tile].garrison[MeleeUnits[UnityEngine.Random.Range(TerrainStrength[(int)tile] - 3, TerrainStrength[(int)tile])]] += AllEnemies / 2;
 				}
 			}
 			else
 			{
 				tnt = AllEnemies / 2;
+				AllEnemies -= tnt;
 				tempVar = UnityEngine.Random.Range(MeleeUnits.Length - 3, MeleeUnits.Length);
 				if ( UnityEngine.Random.Range(0, 2) == 1 )
 				{
@@ -70,12 +72,12 @@ public partial class WorldMapClick : MonoBehaviour
 				else
 				{
 					TroopTile[(int)tile].garrison[MeleeUnits[tempVar]] = AllEnemies / 2;
-					TroopTile[(int)tile].garrison[MeleeUnits[UnityEngine.Random.Range(MeleeUnits.Length - 3, MeleeUnits.Length)]] = AllEnemies / 2;
+					TroopTile[(int)tile].garrison[MeleeUnits[UnityEngine.Random.Range(MeleeUnits.Length - 3, MeleeUnits.Length)]] += AllEnemies / 2;
 				}
 			}
 			if ( TerrainStrength[(int)tile] + 1 < RangedUnits.Length )
 			{
-				tnt = AllEnemies / 2;
+				AllEnemies = tnt;
 				tempVar = UnityEngine.Random.Range(TerrainStrength[(int)tile] - 3, TerrainStrength[(int)tile]);
 				if ( UnityEngine.Random.Range(0, 2) == 1 )
 				{
@@ -84,12 +86,12 @@ public partial class WorldMapClick : MonoBehaviour
 				else
 				{
 					TroopTile[(int)tile].garrison[RangedUnits[tempVar]] = AllEnemies / 2;
-					TroopTile[(int)tile].garrison[RangedUnits[UnityEngine.Random.Range(TerrainStrength[(int)tile] - 3, TerrainStrength[(int)tile])]] = AllEnemies / 2;
+					TroopTile[(int)tile].garrison[RangedUnits[UnityEngine.Random.Range(TerrainStrength[(int)tile] - 3, TerrainStrength[(int)tile])]] += AllEnemies / 2;
 				}
 			}
 			else
 			{
-				tnt = AllEnemies / 2;
+				AllEnemies = tnt;
 				tempVar = UnityEngine.Random.Range(RangedUnits.Length - 3, RangedUnits.Length);
 				if ( UnityEngine.Random.Range(0, 2) == 1 )
 				{
@@ -98,7 +100,7 @@ public partial class WorldMapClick : MonoBehaviour
 				else
 				{
 					TroopTile[(int)tile].garrison[RangedUnits[tempVar]] = AllEnemies / 2;
-					TroopTile[(int)tile].garrison[RangedUnits[UnityEngine.Random.Range(RangedUnits.Length - 3, RangedUnits.Length)]] = AllEnemies / 2;
+					TroopTile[(int)tile].garrison[RangedUnits[UnityEngine.Random.Range(RangedUnits.Length - 3, RangedUnits.Length)]] += AllEnemies / 2;
 				}
 			}
 		}
