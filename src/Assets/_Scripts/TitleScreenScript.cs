@@ -152,6 +152,8 @@ public class TitleScreenScript : MonoBehaviour {
 		WorldStats.ApplyGraphics();
 	}
 
+	private bool spaceWasHeld;
+
 	public virtual void FixedUpdate () {
 		if(menu == -1){
 			if(splashFade >= -1)
@@ -170,8 +172,9 @@ public class TitleScreenScript : MonoBehaviour {
 		if(menu > 0){
 			if(splashFade >= -1)
 				splashFade -= 0.5f*Time.fixedDeltaTime;
-		}else if(Input.GetKeyUp("space"))
+		}else if(Input.GetKeyUp("space") || (spaceWasHeld && !Input.GetKey("space")))
 			menu = 1;
+		spaceWasHeld = Input.GetKey("space");
 	}
 	
 	public virtual void OnGUI () {

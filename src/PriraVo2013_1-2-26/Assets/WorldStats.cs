@@ -555,6 +555,8 @@ public class WorldStats : MonoBehaviour {
 			}
 		}
 		
+		private bool pKeyWasHeld, oKeyWasHeld;
+
 		// Update is called once per physics tick
 		public void FixedUpdate () {
 			
@@ -591,10 +593,12 @@ public class WorldStats : MonoBehaviour {
 				}
 			}
 			
-			if (Input.GetKeyUp("p") && fade < 1)
+			if ((Input.GetKeyUp("p") || (pKeyWasHeld && !Input.GetKey("p"))) && fade < 1)
 				fade = fade + 0.1f;
-			if (Input.GetKeyUp("o") && fade > 0)
+			if ((Input.GetKeyUp("o") || (oKeyWasHeld && !Input.GetKey("o"))) && fade > 0)
 				fade = fade - 0.1f;
+			pKeyWasHeld = Input.GetKey("p");
+			oKeyWasHeld = Input.GetKey("o");
 			
 			if (goingblack > 0){
 				
