@@ -51,14 +51,24 @@ public class BattleTests
 		using Game game = new Game();
 		Battle.Skirmish(game, "RandomTurtles", "RandomOwls");
 		game.Run("click Fight!");
-		string shown = Battle.Until(game, "is faltering", 1500);
-		Assert.Contains("is faltering for", shown);
-		shown = game.Run("frames 2");
+		string faltered = Battle.Until(game, "is faltering", 1500);
+		Assert.Contains("is faltering for", faltered);
+		string shown = game.Run("frames 2");
 		Assert.Contains("Box \"Faltering\" (Damage)", shown);
 		Assert.Matches("Box \"[0-9]+( Critical!)?\" \\(Damage\\)", shown);
 		// Paused, no new blows fall: the popups and the numbers rise and go.
 		game.Run("press pause");
 		Assert.DoesNotContain("(Damage)", game.Run("frames 70"));
+
+		// When its falter runs out (a little below 0), the unit swings at its full pace again.
+		int slot = int.Parse(System.Text.RegularExpressions.Regex.Match(faltered, "Position ([0-9]+) is faltering").Groups[1].Value);
+		dynamic unit = game.Get("BattleScript.PositionObject")[slot].GetComponent(game.Type("UnitScript"));
+		unit.Faltering = 0.01f;
+		game.Run("press pause", "frames 1");
+		while (unit.attackTime < 0.5f) game.Run("frames 1");
+		float before = unit.attackTime, pace = unit.Stamina > 0 ? 5 : 3;
+		game.Run("frames 1");
+		Assert.Equal(0.02f * pace, before - unit.attackTime, 3);
 	}
 }
 

@@ -303,6 +303,9 @@ public class MapTests
 		game.Run("hold i", "press 3", "release i");
 		Assert.Equal(5, Map.Ints(game, "TerrainPresence")[tile]);
 		Assert.Equal(6, Map.Ints(game, "TerrainStrength")[tile]);
+		// Its owls, but the support unit, are shared out of 2 to 3.5 for each point of presence, not counted twice.
+		int[] garrison = game.Get("WorldMapClick.TroopTile")[tile].garrison, melee = Map.Ints(game, "MeleeUnits"), ranged = Map.Ints(game, "RangedUnits");
+		Assert.InRange(melee.Concat(ranged).Distinct().Sum(u => garrison[u]), 8, 17);
 
 		game.Run("press z");
 		Assert.Equal(3, Map.Ints(game, "Sieged")[tile]);
