@@ -1,433 +1,266 @@
 using UnityEngine;
-using System;
-using System.Runtime;
-using Boo.Lang.Runtime;
+using UnityScript.Lang;
 
-public partial class WorldMapClick : MonoBehaviour {
+public partial class WorldMapClick : MonoBehaviour
+{
+    public static Array SpellTiles = new Array();
+    public static Array SpellsUsed = new Array();
+    public static bool[] inRange  = new bool[101];
+    public static Array spellTargets = new Array();
+    public static int[] Xmas_Target_List = new int[101];
+    public static Array tempArray  = new Array();
+    public static Array goalPool  = new Array();
+    public static Array surrounded   = new Array();
+    public static Array protectTiles = new Array();
+    public static Array patrolTiles = new Array();
+    public static Array randomInvade = new Array();
+    public static int     tix   = Screen.width;
+    public static int     tiy   = Screen.height - 256;
+    public static int     tpx   = -512 + Screen.width / 2;
+    public static int     tpy   = -401;
+    public static int     opx   = -512 + Screen.width / 2;
+    public static int     opy   = -401;
+    public static int     tux   = -369 + Screen.width / 2;
+    public static int     tuy   = -401;
+    public static int     oux   = -369 + Screen.width / 2;
+    public static int     ouy   = -401;
+    public static int     tux2  = -226 + Screen.width / 2;
+    public static int     tuy2  = -401;
+    public static int     srx   =  357 + Screen.width / 2;
+    public static int     sry   =  -401;
+    public static int     gsx   =  299 + Screen.width / 2;
+    public static int     gsy   =  -401;
+    public static Array leastTiles  = new Array();
+    public static Array woodTiles   = new Array();
+    public static Array foodTiles   = new Array();
+    public static Array mtnTiles = new Array();
+    public static Array magicTiles = new Array();
+    public static Array  siegeTiles  = new Array();
+    public static int[] unitCost   = new int[5];
+    public static int c_wood   = 1;
+    public static int c_stone   = 2;
+    public static int c_iron   = 3;
+    public static int c_crystal   = 4;
+    public static int[,] UnitList   = new int[2000, 14];
+    public static int u_hp   = 1;
+    public static int u_atk   = 2;
+    public static int u_def   = 3;
+    public static int u_spd   = 4;
+    public static int u_stm   = 5;
+    public static int u_exp   = 6;
+    public static int u_lvl   = 7;
+    public static int u_army   = 8;
+    public static int u_tile   = 9;
+    public static int u_moved   = 10;
+    public static int u_mhp   = 11;
+    public static int u_mstm   = 12;
+    public static int u_fought   = 13;
+    public static string[] TierString  = new string[5];
+    public static int[,] ArmyList  = new int[1000, 13];
+    public static int[] ArmyPos  = new int[1000];
+    public static int[] ArmyFaction  = new int[1000];
+    public static string[] ArmyName  = new string[1000];
+    public static int[] ArmyAI  = new int[1000];
+    public static int[] ArmyGoal  = new int[1000];
+    public static int[,] ArmyOP  = new int[1000, 2];
+    public static int maxOP   = 1;
+    public static Array TileArmies   = new Array();
+    public static int[] TileDefender   = new int[101];
+    public static Array turtleArmies   = new Array();
+    public static int TurtleCountArmy   = 1;
+    public static int OwlCountArmy   = 2;
+    public static Array assignArmyArray  = new Array();
+    public static Array arm_sel  = new Array();
+    public static Array uni_sel  = new Array();
+    public static Array su_sel  = new Array();
+    public static Array su2_sel  = new Array();
+    public static int[] RList  = new int[20];
+    public static int[] RTime  = new int[20];
+    public static int[] RID  = new int[20];
+    public static Array o_list  = new Array();
+    public static Array t_list  = new Array();
+    public static GameObject[] TileStat  = new GameObject[7];
+    public static GameObject[] TileObjHarvester  = new GameObject[14];
+    public static GameObject[] TileStatOwl  = new GameObject[7];
+    public static GameObject[] TileAlign  = new GameObject[101];
+    public static bool[] TileGarrison  = new bool[101];
+    public static bool[] OwlGarrison  = new bool[101];
+    public static int[] GNote  = new int[101];
+    public static int[] GoodieHut  = new int[101];
+    public static bool[] HasGoodie  = new bool[101];
+    public static int[] TerrainDef  = new int[101];
+    public static int[] TerrainStat  = new int[101];
+    public static int[] TerrainPresence  = new int[101];
+    public static int[] TerrainStrength  = new int[101];
+    public static bool[] TerrainInvader  = new bool[101];
+    public static int[] BarracksLoc   = new int[10];
+    public static int[] BarracksStat  = new int[10];
+    public static GameObject[] BarracksObj  = new GameObject[10];
+    public static int[] TowerStat      = new int[101];
+    public static GameObject[] TowerObj  = new GameObject[101];
+    public static GameObject[] TurtleToken  = new GameObject[101];
+    public static GameObject[] OwlToken  = new GameObject[101];
+    public static bool[] Scouted  = new bool[101];
+    public static bool[] HasBeenScouted  = new bool[101];
+    public static int[] Purifying  = new int[101];
+    public static int[] Corrupting  = new int[101];
+    public static int[] TileDefense    = new int[101];
+    public static int[] TileDamage    = new int[101];
+    public static bool[] TileRaided  = new bool[101];
+    public static int[] TileRotation  = new int[101];
+    public static Vector3[] TilePosition  = new Vector3[101];
+    public static bool[] RoadBuilt  = new bool[101];
+    public static GameObject[] ObjRoad1  = new GameObject[101];
+    public static GameObject[] ObjRoad2  = new GameObject[101];
+    public static bool[] Movable  = new bool[101];
+    public static GameObject[] TerrainPillaged  = new GameObject[101];
+    public static GameObject[] TileID  = new GameObject[101];
+    public static int[] Weather  = new int[101];
+    public static GameObject[] LiveWeather      = new GameObject[101];
+    public static int[] CitadelStat  = new int[101];
+    public static int[] CitadelBuild  = new int[101];
+    public static GameObject[] LiveCitObj      = new GameObject[101];
+    public static GameObject[] UpCitObj      = new GameObject[101];
+    public static int[] BeaconStat  = new int[101];
+    public static GameObject[] Beacon  = new GameObject[101];
+    public static int[] Magic  = new int[101];
+    public static GameObject[] MAura  = new GameObject[101];
+    public static int[] Sieged  = new int[101];
+    public static GameObject[] TileSiegeObj  = new GameObject[101];
+    public static bool[] Buildable  = new bool[101];
+    public static bool[] AdjFriendly  = new bool[101];
+    public static bool[] Visible  = new bool[101];
+    public static bool[] AdjEnemy   = new bool[101];
+    public static int[] TileAttacked  = new int[101];
+    public static GameObject[] LiveSpellEffect  = new GameObject[101];
+    public static bool[] Firestorm  = new bool[101];
+    public static bool[] Gale_Of_Striking  = new bool[101];
+    public static bool[] Arcane_Shield  = new bool[101];
+    public static bool[] Plagued  = new bool[101];
+    public static bool[] Tempest  = new bool[101];
+    public static bool[] Fizzle  = new bool[101];
+    public static bool[] Flight_Foot  = new bool[101];
+    public static bool[] Cycloned  = new bool[101];
+    public static bool[] Light_Of_Purity  = new bool[101];
+    public static bool[] Hand_Of_Winter  = new bool[101];
+    public static bool[] Arcane_Arrows  = new bool[101];
+    public static bool[] Font_Of_Power  = new bool[101];
+    public static bool[] Cleansing_Inferno  = new bool[101];
+    public static bool[] Celestial_Tears  = new bool[101];
+    public static bool[] Blade_Of_The_Reaper  = new bool[101];
+    public static bool[] Eye_Of_Elements  = new bool[101];
+    public static bool[] Shadows_Bane  = new bool[101];
+    public static GameObject[] G_Fire  = new GameObject[101];
+    public static GameObject[] G_Fizzle  = new GameObject[101];
+    public static GameObject[] G_Tempest  = new GameObject[101];
+    public static GameObject[] G_Gale  = new GameObject[101];
+    public static GameObject[] G_Shield  = new GameObject[101];
+    public static GameObject[] G_Plagued  = new GameObject[101];
+    public static GameObject[] G_Darkness  = new GameObject[101];
+    public static GameObject[] G_Suffering  = new GameObject[101];
+    public static GameObject[] G_Malignancy  = new GameObject[101];
+    public static GameObject[] G_Torture  = new GameObject[101];
+    public static GameObject[] G_Briars  = new GameObject[101];
+    public static GameObject[] G_Smoldering  = new GameObject[101];
+    public static GameObject[] G_Arrows  = new GameObject[101];
+    public static GameObject[] G_Flight  = new GameObject[101];
+    public static GameObject[] G_Cycloned  = new GameObject[101];
+    public static GameObject[] G_Light  = new GameObject[101];
+    public static GameObject[] G_Winter  = new GameObject[101];
+    public static GameObject[] G_Font  = new GameObject[101];
+    public static GameObject[] G_Content  = new GameObject[101];
+    public static GameObject[] G_Enlightened  = new GameObject[101];
+    public static GameObject[] G_Inferno  = new GameObject[101];
+    public static GameObject[] G_Celestial  = new GameObject[101];
+    public static GameObject[] G_Reaper  = new GameObject[101];
+    public static GameObject[] G_Shadowbane  = new GameObject[101];
+    public static bool[] Shroud_Of_Darkness  = new bool[101];
+    public static bool[] Curse_Of_Malignancy  = new bool[101];
+    public static bool[] Rain_Of_Suffering  = new bool[101];
+    public static bool[] Torturous_Wrath  = new bool[101];
+    public static bool[] Briar_Blight  = new bool[101];
+    public static bool[] Smoldering_Blades  = new bool[101];
+    public static string[] presenceString   = new string[25];
+    public static string[] strengthString   = new string[25];
+    public static Array AllAIs   = new Array();
+    public static Array AITargets   = new Array();
+    public static Array moveArray   = new Array();
+    public static int[] Goal   = new int[100];
+    public static string[] GoalStat  = new string[10];
+    public static int[] GoalType   = new int[100];
+    public static int protGoal   = 1;
+    public static int patGoal   = 2;
+    public static int siegeGoal   = 3;
+    public static int ravGoal   = 4;
+    public static int killGoal   = 5;
+    public static int[] GoalPower  = new int[100];
+    public static int[] GoalArmies  = new int[100];
+    public static bool[] BarracksActed  = new bool[11];
+    public static int[] OT1   = new int[10];
+    public static int[] OT2   = new int[10];
+    public static int[] OT3   = new int[12];
+    public static int[] OT4    = new int[12];
+    public static int[] MeleeUnits    = new int[23];
+    public static int[] RangedUnits   = new int[20];
+    public static int[] SupportUnits   = new int[5];
+    public static GameObject[] RefGoodies  = new GameObject[20];
+    public static GameObject[] RefWeather  = new GameObject[7];
+    public static int[] SelectedUnits      = new int[101];
+    public static bool[] SelectHeroes      = new bool[10];
+    public static LocationTroops[] TroopTile  = new LocationTroops[101];
+    public static BattleUnits[] Unit  = new BattleUnits[101];
+    public static string[] StringDamage  = new string[4];
+    public static string[] StringAlign  = new string[4];
+    public static AllHeroes[] Hero  = new AllHeroes[10];
+    public static AllVillains[] Villain  = new AllVillains[11];
+    public static int[] TileHarvested  = new int[101];
+    public static GameObject[] HarvesterObj  = new GameObject[101];
+    public static int[] AutoHarvest  = new int[101];
+    public static GameObject[] AutoObj  = new GameObject[101];
+    public static GameObject[] roadsStatic  = new GameObject[4];
 
-  public static void AddAIUnits(object army, object tile) {
-    Debug.Log(((("Adding AI units to Army #" + army) + " at Tile #") + tile));
-    bossArmy = false;
-    aiTempUnits = 0;
-    int tile_iter;
-    for (tile_iter = 0; tile_iter < 10; tile_iter++) 
-      if (RuntimeServices.EqualityOperator(BarracksLoc[tile_iter], tile)) 
-        aiTempUnits += (BarracksStat[tile_iter] * 2);
-    
-    if (TowerStat[RuntimeServices.UnboxInt32(tile)] > 0) 
-      aiTempUnits += (TowerStat[RuntimeServices.UnboxInt32(tile)] * 3);
-    
-    int iter;
-    if (aiTempUnits > 0) 
-      if (ArmyStrength(army) + aiTempUnits <= ArmyOP[RuntimeServices.UnboxInt32(army), maxOP]) {
-        Debug.Log((((((("Army Strength: " + ArmyStrength(army)) + " + aiTempUnits: ") + aiTempUnits) + " = ") + (ArmyStrength(army) + aiTempUnits))));
-        iter = 1;
-        for (; iter <= aiTempUnits; iter++) {
-          if (OwlTier == 1) 
-            tv = OT1[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT1))];
-          
-          if (OwlTier == 2) 
-            if (UnityEngine.Random.Range(0, 2) < 1) 
-              tv = OT1[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT1))];
-            else 
-              tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-            
-          
-          if (OwlTier == 3) 
-            tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-          
-          if (OwlTier == 4) 
-            if (UnityEngine.Random.Range(0, 2) < 1) 
-              tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-            else 
-              tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-            
-          
-          if (OwlTier == 5) 
-            tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-          
-          if (OwlTier == 6) 
-            if (UnityEngine.Random.Range(0, 2) < 1) 
-              tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-            else 
-              tv = OT4[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT4))];
-            
-          
-          if (OwlTier == 7) 
-            tv = OT4[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT4))];
-          
-          if (tv > 0) 
-            GenerateUnit(ArmyPos[RuntimeServices.UnboxInt32(army)], tv, UnityEngine.Random.Range(1, 4), army);
-          
+    // Use this for initialization
+    public void Start ()
+    {
+        goodGround = p_goodGround;
+        ambuscade = p_ambuscade;
+        droneSwarm = p_droneSwarm;
+        duel = p_duel;
+        ravage = p_ravage;
+        inspiringVigor = p_inspiringVigor;
+        willToLive = p_willToLive;
+        archimedesBeam = p_archimedesBeam;
+        RefOwlToken = pubOwlToken;
+        RefTurtleToken = pubTurtleToken;
+        siegeGood = pubSiegeGood;
+        siegeEvil = pubSiegeEvil;
+
+        worldmap        = false;
+        BattleScript.ThereIsAWorldMap   = true;
+
+        TileStat[0]     = GrassTile;
+        TileStat[1]         = ForestTile;
+        TileStat[2]         = MountainTile;
+        TileStat[3]         = WaterTile;
+        TileStat[4]     = MagicTile;
+        TileStat[5]     = CapitalTile;
+        TileStat[6]     = GlenTile;
+
+        TileStatOwl[0]      = OwlGrass;
+        TileStatOwl[1]      = OwlForest;
+        TileStatOwl[2]      = OwlMountain;
+        TileStatOwl[3]      = OwlWater;
+        TileStatOwl[4]      = OwlMagic;
+        TileStatOwl[5]      = CapitalTile;
+        TileStatOwl[6]      = GlenTile;
+
+        DefineHeroes();
+        DefineVillains();
+        DefineUnits();
+        for (int i = 1; i < 101; i++) if (Unit_Objects[i] != null)
+        {
+            Unit[i].myObj = Unit_Objects[i];
+            Unit[i].myButton = PubUnitIcons[i];
         }
-      }
-      else {
-        Debug.Log("Recieving Units would put Army #" + army + " over it's Max OP. " + SM());
-        if (ArmyOP[RuntimeServices.UnboxInt32(army), maxOP] - ArmyStrength(army) > 0) {
-          aiTempUnits = ArmyOP[RuntimeServices.UnboxInt32(army), maxOP] - ArmyStrength(army);
-          iter = 0;
-          for (; iter < aiTempUnits; iter++) {
-            if (OwlTier == 1) 
-              tv = OT1[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT1))];
-            
-            if (OwlTier == 2) 
-              if (UnityEngine.Random.Range(0, 2) < 1) 
-                tv = OT1[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT1))];
-              else 
-                tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-              
-            
-            if (OwlTier == 3) 
-              tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-            
-            if (OwlTier == 4) 
-              if (UnityEngine.Random.Range(0, 2) < 1) 
-                tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-              else 
-                tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-              
-            
-            if (OwlTier == 5) 
-              tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-            
-            if (OwlTier == 6) 
-              if (UnityEngine.Random.Range(0, 2) < 1) 
-                tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-              else 
-                tv = OT4[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT4))];
-              
-            
-            if (OwlTier == 7) 
-              tv = OT4[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT4))];
-            
-            if (tv > 0) 
-              GenerateUnit(ArmyPos[RuntimeServices.UnboxInt32(army)], tv, 1, army);
-            
-          }
-        }
-      }
-    else {
-      if (!(UnityEngine.Vector3.Distance(TilePosition[ArmyPos[RuntimeServices.UnboxInt32(army)]], TilePosition[enemyCapital]) <= 7)) {
-        aiTempUnits = 3;
-        tempTier = 1;
-      }
-      else if (!(UnityEngine.Vector3.Distance(TilePosition[ArmyPos[RuntimeServices.UnboxInt32(army)]], TilePosition[enemyCapital]) <= 6)) {
-        aiTempUnits = 4;
-        tempTier = 1;
-      }
-      else if (!(UnityEngine.Vector3.Distance(TilePosition[ArmyPos[RuntimeServices.UnboxInt32(army)]], TilePosition[enemyCapital]) <= 5)) {
-        aiTempUnits = 6;
-        tempTier = 2;
-      }
-      else if (!(UnityEngine.Vector3.Distance(TilePosition[ArmyPos[RuntimeServices.UnboxInt32(army)]], TilePosition[enemyCapital]) <= 4)) {
-        aiTempUnits = 8;
-        tempTier = 3;
-      }
-      else if (!(UnityEngine.Vector3.Distance(TilePosition[ArmyPos[RuntimeServices.UnboxInt32(army)]], TilePosition[enemyCapital]) <= 3)) {
-        aiTempUnits = 10;
-        tempTier = 4;
-      }
-      else if (ArmyPos[RuntimeServices.UnboxInt32(army)] != enemyCapital) {
-        aiTempUnits = 12;
-        tempTier = 6;
-      }
-      else {
-        aiTempUnits = 12;
-        Villain[4].myArmy = RuntimeServices.UnboxInt32(army);
-        Villain[4].Status = 1;
-        tempTier = 7;
-        bossArmy = true;
-      }
-      Debug.Log((((((("Army Strength: " + ArmyStrength(army)) + " + aiTempUnits: ") + aiTempUnits) + " = ") + (ArmyStrength(army) + aiTempUnits))));
-      iter = 1;
-      for (; iter <= aiTempUnits; iter++) {
-        if (tempTier == 1) 
-          tv = OT1[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT1))];
-        
-        if (tempTier == 2) 
-          if (UnityEngine.Random.Range(0, 2) < 1) 
-            tv = OT1[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT1))];
-          else 
-            tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-          
-        
-        if (tempTier == 3) 
-          tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-        
-        if (tempTier == 4) 
-          if (UnityEngine.Random.Range(0, 2) < 1) 
-            tv = OT2[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT2))];
-          else 
-            tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-          
-        
-        if (tempTier == 5) 
-          tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-        
-        if (tempTier == 6) 
-          if (UnityEngine.Random.Range(0, 2) < 1) 
-            tv = OT3[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT3))];
-          else 
-            tv = OT4[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT4))];
-          
-        
-        if (tempTier == 7) 
-          tv = OT4[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length((Array)OT4))];
-        
-        if (tv > 0 && tv > 0) 
-          if (!bossArmy) 
-            GenerateUnit(ArmyPos[RuntimeServices.UnboxInt32(army)], tv, UnityEngine.Random.Range(1, 6), army);
-          else 
-            GenerateUnit(ArmyPos[RuntimeServices.UnboxInt32(army)], tv, UnityEngine.Random.Range(5, 10), army);
-          
-        
-      }
     }
-  }
-
-  public virtual void AssignGoal(object tile, object goalClass) {
-    bool filled = false;
-    for (int iter = 1; iter < 100; iter++) 
-      if (Goal[iter] == 0 && !filled) {
-        Goal[iter] = RuntimeServices.UnboxInt32(tile);
-        GoalType[iter] = RuntimeServices.UnboxInt32(goalClass);
-        GoalPower[iter] = 1;
-        Debug.Log("Assigning Goal Class " + goalClass + " to Tile " + tile + ". Goal is stored in Goal Slot: " + iter + ", in the Goals Array. " + SM());
-        filled = true;
-      }
-    
-  }
-
-  public static int ArmyStrength(object army) {
-    tArmyStrength = 0;
-    for (int spot = 1; spot < 13; spot++) 
-      if (ArmyList[RuntimeServices.UnboxInt32(army), spot] > 0) tArmyStrength++;
-    
-    return tArmyStrength;
-  }
-
-  public virtual int ArmyStats(object army) {
-    totalStrength = TotalArmyPower(army);
-    return totalStrength;
-  }
-
-  public virtual void OwlFight(object army) {
-    CountArmies(ArmyPos[RuntimeServices.UnboxInt32(army)]);
-    turtleArmies.Clear();
-    owlTargetArmy = 0;
-    weakestTurtle = 0;
-    strongestTurtle = 0;
-    if (TileArmies.length > 0) {
-      for (int tileSpot = 0; tileSpot < TileArmies.length; tileSpot++) 
-        if (ArmyFaction[RuntimeServices.UnboxInt32(TileArmies[tileSpot])] == 1) {
-          turtlePower = TotalArmyPower(TileArmies[tileSpot]);
-          owlPower = TotalArmyPower(army);
-          if (turtlePower > owlPower * 2) {
-            if (UnityEngine.Random.Range(0, 3) == 2) 
-              turtleArmies.Add(TileArmies[tileSpot]);
-            
-          }
-          else {
-            turtleArmies.Add(TileArmies[tileSpot]);
-          }
-        }
-      
-    }
-    if (turtleArmies.length > 0) {
-      int turtleLoop;
-      if (TileDefender[ArmyPos[RuntimeServices.UnboxInt32(army)]] == 0) 
-        if (turtleArmies.length > 1) {
-          turtleLoop = 0;
-          for (; turtleLoop < turtleArmies.length; turtleLoop++) 
-            if (weakestTurtle == 0) {
-              for (int twoCheck = 0; twoCheck < turtleArmies.length; twoCheck++) 
-                if (!(TotalArmyPower(turtleArmies[turtleLoop]) > TotalArmyPower(turtleArmies[twoCheck]) * 0.75f)) weakestTurtle = RuntimeServices.UnboxInt32(turtleArmies[turtleLoop]);
-              
-            } 
-            else if (TotalArmyPower(turtleArmies[turtleLoop]) < TotalArmyPower(weakestTurtle)) weakestTurtle = RuntimeServices.UnboxInt32(turtleArmies[turtleLoop]);
-              
-          
-          turtleLoop = 0;
-          for (; turtleLoop < turtleArmies.length; turtleLoop++) 
-            if (strongestTurtle == 0) strongestTurtle = RuntimeServices.UnboxInt32(turtleArmies[0]);
-            else if (TotalArmyPower(turtleArmies[turtleLoop]) > TotalArmyPower(strongestTurtle)) strongestTurtle = RuntimeServices.UnboxInt32(turtleArmies[turtleLoop]);
-              
-          if (weakestTurtle == 0) 
-            if (!(TotalArmyPower(army) < TotalArmyPower(strongestTurtle) * 1.75f)) {
-              Debug.Log("Owl Army will crush the strongest Turtle Army #" + strongestTurtle + " with impunity! " + SM());
-              owlTargetArmy = strongestTurtle;
-            }
-            else {
-              owlTargetArmy = RuntimeServices.UnboxInt32(turtleArmies[UnityEngine.Random.Range(0, turtleArmies.length)]);
-              Debug.Log("Owl Army will attack the random Turtle Army #" + owlTargetArmy + ". " + SM());
-            }
-          else {
-            Debug.Log("Weakest Turtle Army has been determined to be Army #" + weakestTurtle + ". " + SM());
-            if (!(TotalArmyPower(army) < TotalArmyPower(strongestTurtle) * 1.75f)) {
-              Debug.Log("Owl Army will crush the strongest Turtle Army #" + strongestTurtle + " with impunity! " + SM());
-              owlTargetArmy = strongestTurtle;
-            }
-            else {
-              Debug.Log("Owl Army will crush the weakest Turtle Army #" + weakestTurtle + " with impunity! " + SM());
-              owlTargetArmy = weakestTurtle;
-            }
-          }
-        }
-        else {
-          Debug.Log("Only Turtle Army #" + turtleArmies[0] + " is present in the selected tile, the enemy will engage it. " + SM());
-          owlTargetArmy = RuntimeServices.UnboxInt32(turtleArmies[0]);
-        }
-      else 
-        owlTargetArmy = TileDefender[ArmyPos[RuntimeServices.UnboxInt32(army)]];
-      
-      if (owlTargetArmy != 0) {
-        Debug.Log("Owl Army #" + army + " at Tile #" + ArmyPos[RuntimeServices.UnboxInt32(army)] + "is attempting to engage Turtle Army #" + owlTargetArmy + ". " + SM());
-        bool aggro = false;
-        for (int fightSlot = 1; fightSlot < 13; fightSlot++) 
-          if (UnitList[ArmyList[RuntimeServices.UnboxInt32(army), fightSlot], u_fought] > 0) 
-            aggro = true;
-        
-        if (!aggro) {
-          selectedtile = ArmyPos[RuntimeServices.UnboxInt32(army)];
-          arm_sel.Clear();
-          arm_sel.Add(owlTargetArmy);
-          arm_sel.Add(army);
-          if (inRange[selectedtile] && !Arcane_Shield[selectedtile]) {
-            towerCast = -1;
-            turtleLoop = 0;
-            for (; turtleLoop < SpellTiles.length; turtleLoop++) {
-              if (UnityEngine.Vector3.Distance(TileID[ArmyPos[RuntimeServices.UnboxInt32(army)]].transform.position, TileID[RuntimeServices.UnboxInt32(SpellTiles[turtleLoop])].transform.position) <= 3) 
-                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", SpellsUsed[turtleLoop], 0))) {
-                  towerCast = turtleLoop;
-                  Debug.Log((("Tower " + turtleLoop) + " is selected"));
-                  break;
-                }
-              
-              Debug.Log("Tower could not be found...");
-            }
-            if (towerCast != -1) {
-              Debug.Log("Castable Tower in Range!");
-              SpellsUsed[towerCast] = RuntimeServices.InvokeBinaryOperator("op_Subtraction", SpellsUsed[towerCast], 1);
-              CastBattleSpell(ArmyPos[RuntimeServices.UnboxInt32(army)]);
-            }
-            else Debug.Log("No tower found after all that searching...");
-          }
-          else Debug.Log("Tile not in range of Towers.");
-          BattleNotice = true;
-        }
-        else 
-          Debug.Log(("Owl Army has already engaged this turn and may not fight anymore today. " + SM()));
-        
-      }
-      else 
-        Debug.Log("No target has been found for Owl Army #" + army + " at Tile #" + ArmyPos[RuntimeServices.UnboxInt32(army)] + ". " + SM());
-      
-    }
-  }
-
-  public static int SM() {
-    systemMessage++;
-    return systemMessage;
-  }
-
-  public static void DefineHeroes() {
-    
-    WorldStats.heroesDefined = true;
-    for (int lap = 0; lap <= 9; lap++) {
-      Hero[lap] = new AllHeroes();
-    }
-    
-    Hero[1].myName = "Valbjorn";
-    Hero[1].Info = "Power: Added to the defense rating of all units during battle. Active/Passive.\n \n Energy: Damage dealt to Support units and Villain whenever Valbjorn calls in an Ambush, Passive.";
-    Hero[1].A_Tooltip1 = "Good Ground:\n Power is added to all units Defense, Active/Passive.";
-    Hero[1].A_Tooltip2 = "Ambuscade:\n Calls in ambush for 4 rounds, deals Energy in damage to enemy Support and Villain. Must be Passive.";
-    Hero[1].A_Passive1 = true;
-    if (goodGround == null) {
-      Hero[1].Icon1 = BattleScript.goodGround;
-      Hero[1].Icon2 = BattleScript.ambuscade;
-    }
-    else {
-      Hero[1].Icon1 = goodGround;
-      Hero[1].Icon2 = ambuscade;
-    }
-    
-    Hero[2].myName = "Magnus";
-    Hero[2].Info = "Power: Drone swarm deals Power x2 in damage to all enemies every third round in combat, Active/Passive.\n \n Energy: Adds additional damage while forcing one on one combat with an enemy Villain for 3 rounds, Active.";
-    Hero[2].A_Tooltip1 = "Drone Swarm:\n Power dealt in damage every third round, Active/Passive.";
-    Hero[2].A_Tooltip2 = "Duel:\n Energy added to Heroes Attack and locks enemy Villain in single combat with Hero. Must be Active.";
-    Hero[2].A_Passive1 = true;
-    if (droneSwarm == null) {
-      Hero[2].Icon1 = BattleScript.droneSwarm;
-      Hero[2].Icon2 = BattleScript.duel;
-    }
-    else {
-      Hero[2].Icon1 = droneSwarm;
-      Hero[2].Icon2 = duel;
-    }
-    
-    Hero[3].myName = "Ulfvaldr";
-    Hero[3].Info = "Power: Damage dealt by additional secondary attack to a random enemy unit, Active.\n \n Energy: Added to all melee troops Attack, Active.";
-    Hero[3].A_Tooltip1 = "Ravage:\n Power dealt as damage each round against random foe. Must be Active.";
-    Hero[3].A_Tooltip2 = "Inspiring Vigor:\n Energy added to all melee units Attack. Must be Active.";
-    Hero[3].A_Passive1 = true;
-    Hero[3].A_Passive2 = true;
-    if (ravage == null) {
-      Hero[3].Icon1 = BattleScript.ravage;
-      Hero[3].Icon2 = BattleScript.inspiringVigor;
-    }
-    else {
-      Hero[3].Icon1 = ravage;
-      Hero[3].Icon2 = inspiringVigor;
-    }
-    
-    Hero[4].myName = "Archimedes";
-    Hero[4].Info = "Power: Added to the HP of all troops during battle, Active/Passive.\n Energy: Twice this number is dealt as damage against opposite Frontline, Support, and Villain, Active.";
-    Hero[4].A_Tooltip1 = string.Empty;
-    Hero[4].A_Tooltip2 = string.Empty;
-    Hero[4].A_Passive1 = true;
-    if (willToLive == null) {
-      Hero[4].Icon1 = BattleScript.willToLive;
-      Hero[4].Icon2 = BattleScript.archimedesBeam;
-    }
-    else {
-      Hero[4].Icon1 = willToLive;
-      Hero[4].Icon2 = archimedesBeam;
-    }
-  }
-  
-  public static void DefineVillains() {
-    
-    WorldStats.villainsDefined = true;
-    for (int lap = 0; lap <= 10; lap++) {
-      Villain[lap] = new AllVillains();
-    }
-    
-    Villain[1].myName = "Orpheus";
-    Villain[1].Damage = 15;
-    Villain[1].Defense = 10;
-    Villain[1].MaxHP = 65;
-    Villain[1].HP = 65;
-    Villain[1].Description = "A powerful mage of the highest order, his power relies on darkness and an evil aura of shadows goes before him into battle, protecting his troops from harm.";
-    
-    Villain[2].myName = "Mirrikh";
-    Villain[2].Damage = 25;
-    Villain[2].Defense = 15;
-    Villain[2].MaxHP = 75;
-    Villain[2].HP = 75;
-    Villain[2].Description = "The eldest son of the Lord of the Strigidae attempted to slay his father and usurp the throne. As a reward for his treachery, he was slain and bound in undeath, cursed to serve the Horde for all eternity...";
-    
-    Villain[3].myName = "Carrion Lord";
-    Villain[3].Damage = 35;
-    Villain[3].Defense = 20;
-    Villain[3].MaxHP = 150;
-    Villain[3].HP = 150;
-    Villain[3].Description = "Long have turtles hunted and raised worms for food and vital sustainance, this monster is the spirit of vengence that the Strigidae have conjured from the depths of the earth to exact it's revenge for the slaughter of it's kin.";
-    
-    Villain[4].myName = "Lophostrix";
-    Villain[4].Damage = 75;
-    Villain[4].Defense = 45;
-    Villain[4].MaxHP = 350;
-    Villain[4].HP = 350;
-    Villain[4].Description = "Evil incarnate, commander of all things perverse and depraved, the Master of the Horde is believed to be the most evil being in the world. Having sold his soul to the dark powers of the ancient world, his power if terrifying and his strength is without bounds...";
-  }
 }
