@@ -13,7 +13,7 @@ public static partial class Scenes
 		// plots 20-29 (class 3, the slots that a new game plants and CheckRations reads), Guard Towers (class 2).
 		for (int i = 1; i < 50; i++)
 		{
-			c slot = Obj("Slot " + i, typeof(c)).GetComponent<c>();
+			BuildingSlotScript slot = Obj("Slot " + i, typeof(BuildingSlotScript)).GetComponent<BuildingSlotScript>();
 			slot.BuiltSlot = i;
 			slot.BuildClass = i < 20 ? 1 : i < 30 ? 3 : 2;
 			slot.transform.position = new Vector3(-100 + i % 10 * 20, 0, -40 + i / 10 * 20);
@@ -44,8 +44,8 @@ public static partial class Scenes
 		Obj("Fern", typeof(FernScript));
 		Obj("Grave", typeof(HalloweenDeathScript)).GetComponent<HalloweenDeathScript>().myname = "This One";
 		Obj("River", typeof(ScrollTexture));
-		Obj("Mist", typeof(e));
-		Obj("Waterfall", typeof(f));
+		Obj("Mist", typeof(ScrollTextureDiagonal));
+		Obj("Waterfall", typeof(ScrollTextureVertical));
 	}
 
 	static void LoadGame()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class e : MonoBehaviour {
+public class ScrollTextureDiagonal : MonoBehaviour {
 	public float scrollSpeed = 0.5f;
 	[System.NonSerialized]
 	public static float speed;

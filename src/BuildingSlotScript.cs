@@ -3,7 +3,7 @@ using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
-public class c : MonoBehaviour
+public class BuildingSlotScript : MonoBehaviour
 {
 	public GameObject w_tower;
 

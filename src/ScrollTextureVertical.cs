@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class f : MonoBehaviour {
+public class ScrollTextureVertical : MonoBehaviour {
 	public float scrollSpeed = 0.5f;
 	
 	public override void Update () {
