@@ -627,13 +627,13 @@ Instantiate ( WorldStats.SpellEffect [ 25 ] ,  TilePosition [ tile ] ,  Quaterni
 		
 		if ( System.Convert.ToInt32 ( SpellsUsed [ b ] )  >  0 ){
 		
-			int g = 0;while ( System.Convert.ToInt32 ( SpellsUsed [ b ] )  >  0 ) { 
+			while ( System.Convert.ToInt32 ( SpellsUsed [ b ] )  >  0 ) { 
 			towerCast  =  System.Convert.ToInt32 ( spellTargets [ Random.Range ( 0 , spellTargets.length ) ] ) ;
 				SpellsUsed [ b ] = System.Convert.ToInt32 ( SpellsUsed [ b ] ) - 1 ;
 			
 				CastBattleSpell ( towerCast ) ;
 		
-			g ++ ;}
+			}
 			
 	} else {
 
