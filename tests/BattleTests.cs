@@ -65,7 +65,7 @@ public class BattleTests
 		dynamic unit = game.Get("BattleScript.PositionObject")[slot].GetComponent(game.Type("UnitScript"));
 		unit.Faltering = 0.01f;
 		game.Run("press pause", "frames 1");
-		while (unit.attackTime < 0.5f) game.Run("frames 1");
+		for (int i = 0; i < 500 && unit.attackTime < 0.5f; i++) game.Run("frames 1");
 		float before = unit.attackTime, pace = unit.Stamina > 0 ? 5 : 3;
 		game.Run("frames 1");
 		Assert.Equal(0.02f * pace, before - unit.attackTime, 3);
