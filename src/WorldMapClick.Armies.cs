@@ -187,18 +187,18 @@ public partial class WorldMapClick : MonoBehaviour
                     {
                         WorldMapClick.tempArray.Add(j);
                     }
-                    if (WorldMapClick.tempArray.length > 0)
+                }
+                if (WorldMapClick.tempArray.length > 0)
+                {
+                    WorldMapClick.tempInt = RuntimeServices.UnboxInt32(WorldMapClick.tempArray[UnityEngine.Random.Range(0, WorldMapClick.tempArray.length)]);
+                    if (WorldMapClick.tempInt > 0)
                     {
-                        WorldMapClick.tempInt = RuntimeServices.UnboxInt32(WorldMapClick.tempArray[UnityEngine.Random.Range(0, WorldMapClick.tempArray.length)]);
-                        if (WorldMapClick.tempInt > 0)
-                        {
-                            WorldMapClick.arm_sel.Clear();
-                            WorldMapClick.arm_sel.Add(army);
-                            CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
-                            WorldMapClick.selectedtile = WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)];
-                            MoveArmies(WorldMapClick.tempInt);
-                            CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
-                        }
+                        WorldMapClick.arm_sel.Clear();
+                        WorldMapClick.arm_sel.Add(army);
+                        CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
+                        WorldMapClick.selectedtile = WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)];
+                        MoveArmies(WorldMapClick.tempInt);
+                        CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
                     }
                 }
             }
@@ -281,18 +281,18 @@ public partial class WorldMapClick : MonoBehaviour
                     {
                         WorldMapClick.tempArray.Add(j);
                     }
-                    if (WorldMapClick.tempArray.length > 0)
+                }
+                if (WorldMapClick.tempArray.length > 0)
+                {
+                    WorldMapClick.tempInt = RuntimeServices.UnboxInt32(WorldMapClick.tempArray[UnityEngine.Random.Range(0, WorldMapClick.tempArray.length)]);
+                    if (WorldMapClick.tempInt > 0)
                     {
-                        WorldMapClick.tempInt = RuntimeServices.UnboxInt32(WorldMapClick.tempArray[UnityEngine.Random.Range(0, WorldMapClick.tempArray.length)]);
-                        if (WorldMapClick.tempInt > 0)
-                        {
-                            WorldMapClick.arm_sel.Clear();
-                            WorldMapClick.arm_sel.Add(army);
-                            CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
-                            WorldMapClick.selectedtile = WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)];
-                            MoveArmies(WorldMapClick.tempInt);
-                            CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
-                        }
+                        WorldMapClick.arm_sel.Clear();
+                        WorldMapClick.arm_sel.Add(army);
+                        CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
+                        WorldMapClick.selectedtile = WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)];
+                        MoveArmies(WorldMapClick.tempInt);
+                        CheckMoves(WorldMapClick.ArmyPos[RuntimeServices.UnboxInt32(army)]);
                     }
                 }
             }

@@ -403,4 +403,23 @@ public class CampaignBattleTests
 		Assert.Equal(glen, Map.Ints(game, "ArmyPos")[1]);
 		Assert.Contains("scene World_Map", game.Run("frames 150"));
 	}
+
+	// With the owls holding the Enclave there is no haven: the army falls back once, to a tile at most two away.
+	[Fact]
+	public void WithTheEnclaveHeldTheWithdrawnArmyFallsBackOnceNearby()
+	{
+		using Game game = Map.Campaign();
+		Map.OntoTheOwls(game);
+		int glen = Map.Glen(game);
+		game.Run("click Enter battle with selected armies.", "press space", "frames 200", "click Fight!");
+		Battle.Until(game, "Withdraw", 4000);
+		game.Run("click Withdraw");
+		int[] pos = Map.Ints(game, "ArmyPos"), faction = Map.Ints(game, "ArmyFaction");
+		pos[Enumerable.Range(1, pos.Length - 1).First(a => faction[a] == 2 && pos[a] > 0 && pos[a] != glen + 10)] = glen;
+		string shown = game.Run("click Continue");
+		Assert.Single(shown.Split('\n'), l => l.Contains("log: Army #1 has moved"));
+		int dx = (pos[1] - 1) / 10 - (glen + 9) / 10, dy = (pos[1] - 1) % 10 - (glen + 9) % 10;
+		Assert.InRange(dx * dx + dy * dy, 2, 4);
+		Assert.Equal("", game.Get("WorldStats.Error"));
+	}
 }
