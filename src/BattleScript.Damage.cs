@@ -49,6 +49,8 @@ public partial class BattleScript : UnityEngine.MonoBehaviour
 
         if (thisDefense > 0)
         {
+            if (hurtUnit < 7 && g_shieldFaith > 0)
+                thisDamage = (int)(thisDamage * 0.5F);
             if (thisDamage - thisDefense > 0 && PositionObject[hurtUnit] != null)
             {
                 UnityEngine.Debug.Log(RuntimeServices.op_Addition(
@@ -67,8 +69,6 @@ public partial class BattleScript : UnityEngine.MonoBehaviour
                         (thisDamage - thisDefense).ToString()), 
                         " damage. "), 
                         UnityEngine.Random.Range(1, 10000).ToString()));
-                if (hurtUnit < 7 && g_shieldFaith > 0)
-                    thisDamage = (int)(thisDamage * 0.5F);
                 ((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).HP = (int)(((UnitScript)PositionObject[hurtUnit].GetComponent(typeof(UnitScript))).HP - (thisDamage - thisDefense));
                 totalDamage += thisDamage - thisDefense;
                 if (hurtUnit > 6)
