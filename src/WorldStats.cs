@@ -623,6 +623,7 @@ public class WorldStats : MonoBehaviour {
 					
 					if (goingblack <= 0){
 						
+						WorldMapClick.UnderAttack = false;
 						for (int i=1;i<=100;i++){
 							if (WorldMapClick.TileAttacked[i] != 0)
 								WorldMapClick.UnderAttack = true;
@@ -650,7 +651,6 @@ public class WorldStats : MonoBehaviour {
 						inworldmap = true;
 						goingToWorld = false;
 						
-						WorldMapClick.UnderAttack = false;
 						((WorldMapClick)TheWorldMap.GetComponent(typeof(WorldMapClick))).BuildMap();
 						
 						WorldMapClick.worldmap = true;
