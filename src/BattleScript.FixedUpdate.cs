@@ -835,10 +835,10 @@ public partial class BattleScript : MonoBehaviour
 			while (l <= 12) {
 				if (PositionObject[l] != null) {
 					if (((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown1 > 0) {
-						((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown1 = (int)(((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown1 - 5 * Time.deltaTime);
+						((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown1 = (float)(((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown1 - 5 * Time.deltaTime);
 					}
 					if (((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown2 > 0) {
-						((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown2 = (int)(((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown2 - 5 * Time.deltaTime);
+						((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown2 = (float)(((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cooldown2 - 5 * Time.deltaTime);
 					}
 					if (((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cast1 > 0) {
 						((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cast1 = (int)(((UnitScript)PositionObject[l].GetComponent(typeof(UnitScript))).Cast1 - 5 * Time.deltaTime);

@@ -180,8 +180,8 @@ public class UnitScript : MonoBehaviour
             BattleScript.HealthFormation[Station] = HP;
             BattleScript.Ammo1Position[Station] = Ammo1;
             BattleScript.Ammo2Position[Station] = Ammo2;
-            BattleScript.OneCooldown[Station] = Cooldown1;
-            BattleScript.TwoCooldown[Station] = Cooldown2;
+            BattleScript.OneCooldown[Station] = (int)Cooldown1;
+            BattleScript.TwoCooldown[Station] = (int)Cooldown2;
             BattleScript.OneCast[Station] = Cast1;
             BattleScript.TwoCast[Station] = Cast2;
             BattleScript.StatusFormation[Station] = 1;
@@ -634,8 +634,8 @@ public class UnitScript : MonoBehaviour
     public int Defense;
     public int HP;
     public int MaxHP;
-    public int Cooldown1;
-    public int Cooldown2;
+    public float Cooldown1;
+    public float Cooldown2;
     public int Ammo1;
     public int Ammo2;
     public int Cast1;

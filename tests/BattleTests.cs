@@ -324,6 +324,8 @@ public class AbilityTests
 		Assert.Equal(40 + 10 + 3, grunt.HP);
 		Assert.Equal(1, peasant.Ammo1);
 		Assert.True(peasant.Cooldown1 > 0);
+		game.Run("frames 50"); // a second: the cooldown of 250 wears off at 5 a second
+		Assert.InRange((float)peasant.Cooldown1, 244f, 246f);
 	}
 
 	[Fact]
