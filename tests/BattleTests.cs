@@ -406,9 +406,9 @@ public class CampaignBattleTests
 		Assert.Contains("scene World_Map", game.Run("frames 150"));
 	}
 
-	// With the owls holding the Enclave there is no haven: the army falls back once, to a tile at most two away.
+	// With no haven free (the owls hold the Enclave), a beaten army falls back once, to a tile at most two away.
 	[Fact]
-	public void WithTheEnclaveHeldTheWithdrawnArmyFallsBackOnceNearby()
+	public void WithNoHavenFreeABeatenArmyFallsBackOnceNearby()
 	{
 		using Game game = Map.Campaign();
 		Map.OntoTheOwls(game);
@@ -420,8 +420,19 @@ public class CampaignBattleTests
 		pos[Enumerable.Range(1, pos.Length - 1).First(a => faction[a] == 2 && pos[a] > 0 && pos[a] != glen + 10)] = glen;
 		string shown = game.Run("click Continue");
 		Assert.Single(shown.Split('\n'), l => l.Contains("log: Army #1 has moved"));
-		int dx = (pos[1] - 1) / 10 - (glen + 9) / 10, dy = (pos[1] - 1) % 10 - (glen + 9) % 10;
-		Assert.InRange(dx * dx + dy * dy, 2, 4);
+		Assert.InRange(Away(pos[1], glen + 10), 2, 4);
+		Assert.Equal("", game.Get("WorldStats.Error"));
+
+		// So does the owls' Horde, with no tower, barracks or capital of theirs free.
+		int horde = Enumerable.Range(1, pos.Length - 1).First(a => faction[a] == 2 && pos[a] == glen + 10);
+		Array.Clear(Map.Ints(game, "TowerStat"));
+		Array.Clear(Map.Ints(game, "BarracksStat"));
+		game.Set("WorldMapClick.enemyCapital", 0);
+		game.Get("WorldMapClick.RetreatArmy", horde, glen + 10);
+		Assert.InRange(Away(pos[horde], glen + 10), 2, 4);
 		Assert.Equal("", game.Get("WorldStats.Error"));
 	}
+
+	// The squared distance between two tiles.
+	static int Away(int a, int b) { int dx = (a - 1) / 10 - (b - 1) / 10, dy = (a - 1) % 10 - (b - 1) % 10; return dx * dx + dy * dy; }
 }
